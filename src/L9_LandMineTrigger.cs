@@ -1,0 +1,71 @@
+using System ;
+
+[System.Serializable]
+public class L9_LandMineTrigger : UnityEngine.MonoBehaviour {
+	public float SwitchOnY ;
+	 
+	public float SwitchOffY ;
+	
+	public bool Staying ;
+	
+	public UnityEngine.GameObject bomb ;
+
+	public UnityEngine.GameObject explo ;
+	
+	public bool Blasted ;
+	
+	public UnityEngine.GameObject temp ;
+	
+	
+	virtual public void Start () {
+		
+	}
+	
+	/// <summary>
+	/// Only the character, crate or football press the mine down, and its height is set again every
+	/// physics step they stay.
+	/// </summary>
+	virtual public void OnTriggerStay ( UnityEngine.Collider col  ) {
+		
+		if ( 
+			col.collider.name == "Girl_anim_edit" 
+		||  col.collider.name == "Crate"
+		||  col.collider.name == "FootBall"
+		 ) {
+			
+			
+			var pos = this.transform.position ;
+			pos.y = ( SwitchOnY ) ;
+			this.transform.position = pos ;
+			Staying = true ;
+		}
+	}
+	
+	/// <summary>
+	/// Any collider leaving raises the mine, but only the character or crate leaving sets off the
+	/// blast; the football does not.
+	/// </summary>
+	virtual public System.Collections.IEnumerator OnTriggerExit ( UnityEngine.Collider col  )  {
+		var pos = this.transform.position ;
+		pos.y = ( SwitchOffY ) ;
+		this.transform.position = pos ;
+		
+		if ( 
+			col.collider.name == "Girl_anim_edit" 
+			|| col.collider.name == "Crate" 
+		) {
+			Staying = false ;
+			// The wait is 60 divided by vSyncCount seconds, so 60 s with vSync 1 and 30 s with
+			// vSync 2.
+			yield return new UnityEngine.WaitForSeconds( ( 1.0f / (float)UnityEngine.QualitySettings.vSyncCount ) * 60 );
+			bomb.transform.position = new UnityEngine.Vector3( 5.4f, 2.0f, -41.9f) ;
+			explo.transform.localScale = new UnityEngine.Vector3 ( 5.8f, 4.0f , 3.5f ) ;
+		}
+	}
+	
+	virtual public void Update () {
+		
+	}
+	
+	virtual public void Main () {}
+}

@@ -1,0 +1,376 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Controller for the following level, with rotators, a balance puzzle and two checkpoints.
+/// </summary>
+[System.Serializable()]
+public class Movement_4 : MonoBehaviour 
+{
+	
+	public float velocity = 0.0f;
+	
+	public Rect RightRect = new Rect(0,0,Screen.width/8,Screen.height/8);
+	public Rect JumpRect = new Rect(0,Screen.height/2,Screen.width/8,Screen.height/8);
+	
+	public GUITexture MoveRightTex;
+	public GUITexture MoveLeftTex;
+	public GUITexture JumpTex;
+	public GUITexture ActionTex;
+	
+	public GameObject Blood;
+	public GameObject tempObj;
+	public GameObject Switch1;
+	public GameObject Switch2;
+	public GameObject Switch3;
+	public GameObject Switch4;
+	public GameObject Switch5;
+	public GameObject Rotator;
+	public GameObject Rot1;
+	public GameObject Rot2;
+	public GameObject b1;
+	public GameObject b2;
+	public GameObject b3;
+	public GameObject Gate1;
+	public GameObject Gate2;
+	public GameObject EndFire;
+	public GameObject MainCam;
+	
+	
+	public bool Grounded = false;
+	public bool LevelEnded = false;
+	public bool ActionPressed = false;
+	public bool DeadTrigger = false;
+	
+	public bool Switch1Clicked = false;
+	public bool Switch2Clicked = false;
+	public bool Switch3Clicked = false;
+	public bool Switch4Clicked = false;
+	public bool Switch5Clicked = false;
+	public bool Holding = false;
+	
+	public bool BalancerHint = false;
+	
+	private Vector3 vel;
+	
+	public GameObject DeadSound;
+	
+	public GameObject CheckPoint1;
+	public GameObject CheckPoint2;
+	
+	public GUIStyle LifeStyle;
+	
+	public GUIStyle Hint;
+	
+	// Use this for initialization
+	void Start () {
+		
+		animation.Play("step1");
+		animation["step2"].speed = 3;
+		
+		// CheckPoint1 is checked first, so when both flags are 1 the player starts at CheckPoint1.
+		if(PlayerPrefs.GetInt("CheckPoint1") == 1)
+			transform.position = CheckPoint1.transform.position;
+		
+		else if(PlayerPrefs.GetInt("CheckPoint2") == 1)
+			transform.position = CheckPoint2.transform.position;
+	}
+	
+	void OnCollisionEnter(Collision col){
+		if(col.collider.name == "Rotator2")
+		{
+			Grounded = true;
+			// Landing on Rotator2 counts as ground, but it kills when it spins faster than 3
+			// rad/s.
+			if(col.rigidbody.angularVelocity.magnitude > 3)
+				StartCoroutine(Death());
+		}
+		
+		if(col.collider.name == "Sphere")
+		StartCoroutine(Death());
+		
+		if(col.collider.name == "modelFence2")
+		StartCoroutine(Death());
+		
+		// A Pedal kills only while its rotation is not frozen.
+		if(col.collider.name == "Pedal"){
+			if(col.rigidbody.freezeRotation == false)
+				StartCoroutine(Death());
+		}
+				
+	}
+	
+	/// <summary>
+	/// Unlike Movement_3, these death branches never release the rigidbody constraints.
+	/// </summary>
+	IEnumerator OnTriggerEnter( Collider col)
+	{
+		
+		if(col.name == "Death1"){
+			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
+			MainCam.audio.Stop();
+			yield return new WaitForSeconds(1);
+			for(int i = 0; i < 16 ; i++){
+				tempObj = (GameObject)Instantiate(Blood, transform.position, transform.rotation);
+				yield return new WaitForSeconds(0.1f);
+				
+			}
+			Application.LoadLevel(5);
+		}
+		
+		else if(col.name == "Death2"){
+			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
+			MainCam.audio.Stop();
+			yield return new WaitForSeconds(1);
+			for( int i = 0; i < 16 ; i++){
+				tempObj = (GameObject)Instantiate(Blood, transform.position, transform.rotation);
+				yield return new WaitForSeconds(0.1f);
+				
+			}
+			Application.LoadLevel(5);
+		}
+		
+		else if(col.name == "Fail"){
+			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
+			MainCam.audio.Stop();
+			yield return new WaitForSeconds(1);
+			Application.LoadLevel(5);
+		}
+		
+		else if(col.name == "Terrain" || col.name == "Rotator2" || col.name == "Platform1" || col.name == "Platform2" || col.name == "Cube"){
+			// Entering Rotator2 or Pedal as a trigger only grounds the player; the spin and freeze
+			// checks run only on collision.
+			Grounded = true;
+		}
+		
+		else if(col.name == "Pedal"){
+			Grounded = true;
+		}
+		
+		else if(col.name == "EmptyCollider")
+			Grounded = true;
+		
+		else if(col.name == "Switch1" || col.name == "Switch2" || col.name == "Switch3" || col.name == "Switch4" || col.name == "Switch5"){
+			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			float ypos = 21.49551f;
+			Vector3 newpos = ActionTex.transform.position;
+			newpos.y = ypos;
+			ActionTex.transform.position = newpos;
+		}
+		
+		
+	}
+	
+	IEnumerator Death()
+	{
+		rigidbody.constraints = RigidbodyConstraints.None;
+		Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
+		MainCam.audio.Stop();
+		yield return new WaitForSeconds(1);
+		for( int i = 0; i < 16 ; i++){
+			tempObj = (GameObject)Instantiate(Blood, transform.position, transform.rotation);
+			yield return new WaitForSeconds(0.1f);
+			
+		}
+		Application.LoadLevel(5);
+	}
+	
+	/// <summary>
+	/// Each step with E held starts another coroutine instance, so the impulses after each wait can
+	/// fire many times over.
+	/// </summary>
+	IEnumerator OnTriggerStay( Collider col)
+	{
+		Vector3 npos;
+		float xpos;
+		float gpos;
+		float cpos;
+		float bpos;
+		float zpos;
+		float dpos;
+		float epos;
+		float fpos;
+		float hpos;
+		float ypos;
+		float apos;
+		float lpos;
+		float vpos;
+		float spos;
+		float wpos;
+		
+		if(col.name == "Switch1" && Input.GetKey(KeyCode.E)){
+			Holding = true;
+			xpos = 21.49551f;
+			npos = ActionTex.transform.position;
+			npos.y = xpos;
+			ActionTex.transform.position = npos;
+			xpos = -0.3467401f;
+			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, xpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, xpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, xpos, ref velocity,2));
+			gpos = -0.4333333f;
+			Rot1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref velocity,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref velocity,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref velocity,2));
+			gpos = -0.020878f;
+			// The target angles come from Rot1's angles, not Rot2's, and a smooth time of 200
+			// makes the change almost unseen.
+			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref velocity,200),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref velocity,200),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref velocity,200));
+			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
+			yield return new WaitForSeconds(1.5f);
+			b2.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
+			yield return new WaitForSeconds(1.5f);
+			// The hint shows 3 s after the first E step and stays on from then, since nothing
+			// clears it.
+			BalancerHint = true;
+		}
+		
+		else if(col.name == "Switch1" && Input.GetKey(KeyCode.Q)){
+			Holding = false;
+			Switch1.rigidbody.AddForce(Vector3.right * 50, ForceMode.Impulse);
+		}
+		
+		else if(col.name == "Switch2" && Input.GetKey(KeyCode.E)){
+			Holding = true;
+			xpos = 21.49551f;
+			npos = ActionTex.transform.position;
+			npos.y = xpos;
+			ActionTex.transform.position = npos;
+			xpos = -0.4535403f;
+			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, xpos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, xpos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, xpos, ref velocity,2));
+			
+		}
+		
+		else if(col.name == "Switch2" && Input.GetKey(KeyCode.Q)){
+			Holding = false;
+			Switch2.rigidbody.AddForce(Vector3.right * 50, ForceMode.Impulse);
+		}
+		
+		else if(col.name == "Switch3" && Input.GetKey(KeyCode.E)){
+			Holding = true;
+			xpos = 21.45135f;
+			npos = ActionTex.transform.position;
+			npos.y = xpos;
+			ActionTex.transform.position = npos;
+			xpos = 13.28475f;
+			zpos = -3.069841f;
+			gpos = -13.19603f;
+			cpos = -5.000004f;
+			bpos = -3.810001f;
+			dpos = 0.8250019f;
+			epos = 4.785921f;
+			apos = -6.291327f;
+			lpos = -3.569f;
+			
+			Switch3.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch3.transform.localScale.x, lpos, ref velocity,2),Mathf.SmoothDamp(Switch3.transform.localScale.y, lpos, ref velocity,2),Mathf.SmoothDamp(Switch3.transform.localScale.z, lpos, ref velocity,2));
+			fpos = 13.28475f;
+			hpos = -2.924839f;
+			ypos = -12.69603f;
+			vpos = -4.221135f;
+			spos = -0.8775704f;
+			wpos = 0.5181f;
+			
+			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, fpos, ref velocity,2),Mathf.SmoothDamp(Gate2.transform.position.y, hpos, ref velocity,2),Mathf.SmoothDamp(Gate2.transform.position.z, ypos, ref velocity,2));
+			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, zpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.position.y, gpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.position.z, vpos, ref velocity,2));
+			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, spos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, wpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, lpos, ref velocity,2));
+			// npos.x is written but never applied, so these assignments have no effect on the
+			// scene.
+			npos.x = cpos;
+			b3.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
+			npos.x = bpos;
+			Rotator.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
+			yield return new WaitForSeconds(1.5f);
+			// The end fire starts 1.5 s after the first E step on Switch3.
+			EndFire.particleSystem.enableEmission = true;
+			
+			npos.x = dpos;
+			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
+			yield return new WaitForSeconds(1.5f);
+			b2.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
+			
+			npos.x = epos;
+			b3.rigidbody.AddForce(Vector3.up * 15,ForceMode.Impulse);
+			
+			npos.x = apos;
+			Rot1.rigidbody.AddForce(Vector3.forward * 2,ForceMode.Impulse);
+			
+			
+		}
+		
+		else if(col.name == "Switch3" && Input.GetKey(KeyCode.Q)){
+			// Holding stays true here, unlike the Q branches of the other switches.
+			Holding = true;
+			Switch3.rigidbody.AddForce(Vector3.right * 100, ForceMode.Impulse);
+		}
+		
+		else if(col.name == "Switch4" && Input.GetKey(KeyCode.E)){
+			Holding = true;
+			hpos = 21.49551f;
+			npos = ActionTex.transform.position;
+			npos.y = hpos;
+			ActionTex.transform.position = npos;
+			hpos = -0.3467f;
+			Switch4.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch4.transform.localScale.x, hpos, ref velocity,2),Mathf.SmoothDamp(Switch4.transform.localScale.y, hpos, ref velocity,2),Mathf.SmoothDamp(Switch4.transform.localScale.z, hpos, ref velocity,2));
+		}
+		
+		else if(col.name == "Switch4" && Input.GetKey(KeyCode.Q)){
+			Holding = false;
+			Switch4.rigidbody.AddForce(Vector3.right * 50, ForceMode.Impulse);
+		}
+		
+		else if(col.name == "Switch5" && Input.GetKey(KeyCode.E)){
+			Holding = true;
+			apos = 21.49551f;
+			npos = ActionTex.transform.position;
+			npos.y = apos;
+			ActionTex.transform.position = npos;
+			apos = -0.3367f;
+			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, apos, ref velocity,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, apos, ref velocity,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, apos, ref velocity,2));
+			
+			// Reaches build index 7 two seconds after E is held on Switch5.
+			yield return new WaitForSeconds(2f);
+			Application.LoadLevel(7);
+		}
+		
+		else if(col.name == "Switch5" && Input.GetKey(KeyCode.Q)){
+			Holding = false;
+			Switch5.rigidbody.AddForce(Vector3.right * 50, ForceMode.Impulse);
+		}
+	}
+	
+	void OnTriggerExit(Collider col) {
+		if(col.collider.name == "Terrain" || col.collider.name == "Rotator2" || col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube" || col.collider.name == "EmptyCollider")
+			Grounded = false;
+		
+		if(col.collider.name == "Pedal")
+			Grounded = false;
+		
+		if(col.collider.name == "Rotator2")
+			Grounded = false;
+		
+		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3" || col.collider.name == "Switch4" || col.collider.name == "Switch5"){
+			Holding = false;
+			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			float ypos = -0.5f;
+			Vector3 newpos = ActionTex.transform.position;
+			newpos.y = ypos;
+			ActionTex.transform.position = newpos;
+		}
+		
+		if(col.collider.name == "ZoomoutTrigger"){
+			// SmoothDamp starts from -27 on each call, so one exit moves the camera only a small
+			// step from -27 toward -48, not all the way.
+			float ypos = Mathf.SmoothDamp(-27, -48, ref vel.x, 1);
+			Vector3 newpos = MainCam.transform.position;
+			newpos.x = ypos;
+			MainCam.transform.position = newpos;
+		}
+		
+	}
+	
+	void OnGUI(){
+		bool showHint = true;
+		LifeStyle.fontSize = Screen.width/20;
+		Hint.fontSize = Screen.width/20;
+		
+		// showHint is always true, so this reads as BalancerHint being set.
+		if(BalancerHint == showHint)
+		GUI.Label(new Rect(Screen.width/4, Screen.height/8,Screen.width/2,Screen.height/2),"Switch to balance",Hint);
+	}
+}
