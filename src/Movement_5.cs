@@ -94,7 +94,7 @@ public class Movement_5 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Death (){
 		Dead = true;
-		((Behaviour)GetComponent("Movement")).enabled = false;
+		((Behaviour)GetComponent("Movement_5")).enabled = false;
 		yield return new WaitForSeconds(1);
 		animation.Stop("Idle");
 

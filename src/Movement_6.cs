@@ -58,7 +58,7 @@ public class Movement_6 : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator  Death (){
 		Dead = true;
-		((Behaviour)GetComponent("Movement")).enabled = false;
+		((Behaviour)GetComponent("Movement_6")).enabled = false;
 		yield return new WaitForSeconds(1);
 		animation.Stop("Idle");
 		animation.Play("boy_die");

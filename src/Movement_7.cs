@@ -88,7 +88,7 @@ public class Movement_7 : MonoBehaviour
 		if (col.collider.name == "shoe")
 			shoe.rigidbody.AddForce(-2000, 200, 0);
 		if (col.collider.name == "body" || col.collider.name == "lfoot_mesh1" || col.collider.name == "lhand1") {
-			tempObj.rigidbody.AddForce(-2000, 50, 0);
+			body.rigidbody.AddForce(-2000, 50, 0);
 		}
 		yield break;
 	}
@@ -101,7 +101,7 @@ public class Movement_7 : MonoBehaviour
 
 	public virtual IEnumerator  Death (){
 		DeadTrigger = true;
-		((Behaviour)GetComponent("Movement")).enabled = false;
+		((Behaviour)GetComponent("Movement_7")).enabled = false;
 		yield return new WaitForSeconds(1);
 		animation.Stop("Idle");
 		
