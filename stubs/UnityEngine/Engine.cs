@@ -17,7 +17,7 @@ namespace UnityEngine
 
 		internal static readonly List<GameObject> scene = new List<GameObject>();
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
-		static readonly Dictionary<GameObject, float> doomed = new Dictionary<GameObject, float>();
+		static readonly Dictionary<GameObject, double> doomed = new Dictionary<GameObject, double>();
 		internal static int frame;
 
 		public static int ScreenWidth = 800, ScreenHeight = 480;
@@ -90,17 +90,20 @@ namespace UnityEngine
 					foreach (var behaviour in behaviours)
 						if (behaviour.enabled && !behaviour.gameObject.destroyed) behaviour.Call(message);
 				foreach (var routine in routines.ToArray())
-					if (routines.Contains(routine) && frame >= routine.resumeFrame && Time.time >= routine.resumeAt)
+					if (routines.Contains(routine) && frame >= routine.resumeFrame && Due(routine.resumeAt))
 						routine.Advance();
-				foreach (var pair in new List<KeyValuePair<GameObject, float>>(doomed))
-					if (Time.time >= pair.Value) Remove(pair.Key);
+				foreach (var pair in new List<KeyValuePair<GameObject, double>>(doomed))
+					if (Due(pair.Value)) Remove(pair.Key);
 				KeysDown.Clear();
 				Touches = new Touch[0];
 				Click = null;
 			}
 		}
 
-		internal static void Destroy(GameObject gameObject, float at)
+		/// <summary>Whether the time has come, allowing for float seconds such as 0.1f being a hair long.</summary>
+		static bool Due(double at) { return Time.now >= at - 1e-6; }
+
+		internal static void Destroy(GameObject gameObject, double at)
 		{
 			if (!doomed.TryGetValue(gameObject, out var earlier) || at < earlier) doomed[gameObject] = at;
 		}

@@ -27,7 +27,7 @@ namespace UnityEngine
 		/// <summary>Removes the object at the end of the frame.</summary>
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 
-		public static void Destroy(Object obj, float t) { Engine.Destroy((GameObject)obj, Time.time + t); }
+		public static void Destroy(Object obj, float t) { Engine.Destroy((GameObject)obj, Time.now + t); }
 	}
 
 	public sealed class GameObject : Object
@@ -185,7 +185,7 @@ namespace UnityEngine
 	{
 		internal readonly MonoBehaviour owner;
 		readonly IEnumerator body;
-		internal float resumeAt;
+		internal double resumeAt;
 		internal int resumeFrame;
 
 		internal Coroutine(MonoBehaviour owner, IEnumerator body) { this.owner = owner; this.body = body; }
@@ -195,7 +195,7 @@ namespace UnityEngine
 		{
 			if (!body.MoveNext()) { Engine.routines.Remove(this); return; }
 			resumeFrame = Engine.frame + 1;
-			resumeAt = body.Current is WaitForSeconds wait ? Time.time + wait.seconds : 0;
+			resumeAt = body.Current is WaitForSeconds wait ? Time.now + wait.seconds : 0;
 		}
 	}
 
