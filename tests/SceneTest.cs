@@ -65,6 +65,10 @@ public abstract class SceneTest
 
 	protected static void Enter(Component script, string other) { Trigger(script, "OnTriggerEnter", other); }
 
+	protected static void Stay(Component script, string other) { Trigger(script, "OnTriggerStay", other); }
+
+	protected static void Leave(Component script, string other) { Trigger(script, "OnTriggerExit", other); }
+
 	protected static void Hit(Component script, string other, float speed = 0)
 	{
 		script.gameObject.SendMessage("OnCollisionEnter", new Collision(Named(other), new Vector3(0, -speed, 0)));
