@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -27,5 +28,45 @@ public class Movement5Tests : SceneTest
 		Loaded(7);
 		Run(2);
 		Loaded(7);
+	}
+
+	[Fact]
+	public void CheckPointFencingRotatorAndHint()
+	{
+		PlayerPrefs.SetInt("CheckPoint2", 1);
+		var level = Script<Movement_5>();
+		level.CheckPoint2.transform.position = new Vector3(3, 4, 5);
+		level.SceneObjects[0].transform.position = new Vector3(1, 1, -105.85f);
+		level.Fencing.transform.position = new Vector3(0, 9, 0);
+		level.ShowHint = true;
+		Run(Frame);
+		Near(3, 4, 5, level.transform.position);
+		Assert.True(Drawn("Try to hit green thrice!!"));
+		Enter(level, "Collider3");
+		Assert.Equal(0, level.Fencing.transform.position.y);
+		Stay(level, "RotateTrigger");
+		double angle = 360 * Frame * Math.PI / 180;
+		Near((float)Math.Cos(angle), 1, -105.85f - (float)Math.Sin(angle), level.SceneObjects[0].transform.position);
+		Near(0, 0, 0, level.SceneObjects[3].transform.position);
+	}
+
+	[Fact]
+	public void SwitchOpensGate1Once()
+	{
+		var level = Script<Movement_5>();
+		level.ActionTex.enabled = false;
+		Run(Frame);
+		level.ActionPressed = true;
+		Stay(level, "Switch");
+		Assert.True(level.ActionTex.enabled);
+		Run(1.05f);
+		Assert.True(level.Gate1.animation.IsPlaying("Gate1Out"));
+		Assert.Equal(13.6f, level.Switch1.transform.position.y, 3);
+		Assert.False(level.ActionPressed);
+		level.Gate1.animation.Stop();
+		level.ActionPressed = true;
+		Stay(level, "Switch");
+		Run(1.05f);
+		Assert.False(level.Gate1.animation.isPlaying);
 	}
 }

@@ -21,4 +21,21 @@ public class Movement6Tests : SceneTest
 		Run(0.1f);
 		Loaded(8);
 	}
+
+	[Fact]
+	public void CheckPointZoneAndPlatform()
+	{
+		PlayerPrefs.SetInt("CheckPoint1", 1);
+		var level = Script<Movement_6>();
+		level.CheckPoint1.transform.position = new Vector3(3, 4, 5);
+		Run(Frame);
+		Near(3, 4, 5, level.transform.position);
+		Assert.Equal(3, level.animation["boy_kick"].speed);
+		Stay(level, "ZoomoutTrigger");
+		Assert.Equal(-44, level.MainCam.transform.position.x);
+		Stay(level, "Platform1");
+		Assert.True(level.Grounded);
+		Leave(level, "Platform1");
+		Assert.False(level.Grounded);
+	}
 }

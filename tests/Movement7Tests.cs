@@ -26,4 +26,36 @@ public class Movement7Tests : SceneTest
 		Hit(level, "body");
 		Near(-2000 * Frame, 50 * Frame, 0, level.body.rigidbody.velocity);
 	}
+
+	[Fact]
+	public void IntroThenCountdown()
+	{
+		Script<Movement_7>();
+		Run(2.9f);
+		Assert.True(Drawn("Beware !! Time is ticking"));
+		Run(0.2f);
+		Assert.False(Drawn("Beware !! Time is ticking"));
+		Assert.True(Drawn("Ticks :90"));
+		Run(10.5f);
+		Assert.True(Drawn("Ticks :80"));
+	}
+
+	[Fact]
+	public void GlassKillsPartsArePushedAndSwitch2RaisesTheLift()
+	{
+		Engine.LoadedLevel = 9;
+		var level = Script<Movement_7>();
+		Run(Frame);
+		Hit(level, "head");
+		Near(2000 * Frame, -50 * Frame, -2000 * Frame, level.head.rigidbody.velocity);
+		Hit(level, "shoe");
+		Near(-2000 * Frame, 200 * Frame, 0, level.shoe.rigidbody.velocity);
+		level.ActionPressed = true;
+		Stay(level, "Switch2");
+		Assert.True(level.elevator.animation.IsPlaying("L2_LiftUP"));
+		Assert.Equal(30, level.Switch2.transform.position.y);
+		Hit(level, "glass");
+		Run(2.35f);
+		Loaded(9);
+	}
 }
