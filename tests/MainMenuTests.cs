@@ -33,4 +33,74 @@ public class MainMenuTests : SceneTest
 		Assert.Equal(0, Count("cyclone(Clone)"));
 		Loaded();
 	}
+
+	[Fact]
+	public void StartResetsLivesAndCheckPointsAndPlaysTheSteps()
+	{
+		PlayerPrefs.SetInt("CheckPoint1", 1);
+		PlayerPrefs.SetInt("CheckPoint2", 1);
+		var menu = Script<mainmenu>();
+		Run(Frame);
+		Assert.Equal(3, PlayerPrefs.GetInt("LivesRemaining"));
+		Assert.Equal(0, PlayerPrefs.GetInt("CheckPoint1") + PlayerPrefs.GetInt("CheckPoint2"));
+		Assert.True(menu.animation.IsPlaying("step1"));
+		Assert.Equal(3, menu.animation["step2"].speed);
+		Assert.Equal(4, menu.animation["boy_rotate"].speed);
+	}
+
+	[Theory]
+	[InlineData(0, false)]
+	[InlineData(1, true)]
+	public void LockedDoorPromptsOnlyWhenThePreviousLevelIsDoneButStillLoads(int level1Completed, bool prompt)
+	{
+		var menu = Script<mainmenu>();
+		menu.ActionTex.enabled = false;
+		Run(Frame);
+		PlayerPrefs.SetInt("Level1Completed", level1Completed);
+		menu.ActionPressed = true;
+		Enter(menu, "Lev2");
+		Assert.Equal(prompt, menu.ActionTex.enabled);
+		Run(6.05f);
+		Loaded("level2");
+	}
+
+	[Fact]
+	public void StorePageOpensOnceAndThenNeitherPageOpens()
+	{
+		var menu = Script<mainmenu>();
+		Run(Frame);
+		menu.ActionPressed = true;
+		Enter(menu, "MoreGames");
+		Assert.Single(Engine.OpenedURLs);
+		Assert.False(menu.ActionPressed);
+		menu.ActionPressed = true;
+		Enter(menu, "MoreGames");
+		Enter(menu, "Flike");
+		Assert.Single(Engine.OpenedURLs);
+		string store = Engine.OpenedURLs[0];
+		Engine.Reset();
+		menu = Script<mainmenu>();
+		Run(Frame);
+		menu.ActionPressed = true;
+		Enter(menu, "Flike");
+		Assert.NotEqual(store, Assert.Single(Engine.OpenedURLs));
+	}
+
+	[Fact]
+	public void FenceKillsTerrainGroundsAndZoneStepsTheCamera()
+	{
+		var menu = Script<mainmenu>();
+		menu.transform.position = new Vector3(10, 0, 0);
+		Run(Frame);
+		Hit(menu, "modelFence2");
+		Assert.True(menu.animation.IsPlaying("BoyDie"));
+		Assert.Equal(1, Count("Blood(Clone)"));
+		Run(0.34f);
+		Assert.Equal(0, Count("Blood(Clone)"));
+		Enter(menu, "Terrain");
+		Assert.True(menu.Grounded);
+		Enter(menu, "ZoomoutTrigger");
+		float speed = 0;
+		Assert.Equal(Mathf.SmoothDamp(10 - 34, -27, ref speed, 1), menu.MainCam.transform.position.x, 4);
+	}
 }
