@@ -14,10 +14,7 @@ public class MainMenuTests : SceneTest
 		Run(2.1f);
 		Assert.False(menu.GetComponent<CapsuleCollider>().enabled);
 		Assert.Equal(1, PlayerPrefs.GetInt("DisableCamera"));
-		Run(3.8f);
-		Loaded();
-		Run(0.2f);
-		Loaded("level1");
+		LoadsAfter(3.9f, "level1");
 	}
 
 	[Fact]

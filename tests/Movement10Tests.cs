@@ -31,10 +31,7 @@ public class Movement10Tests : SceneTest
 		Assert.False(level.Dead);
 		Hit(level, "Terrain", 25);
 		Assert.True(level.Dead);
-		Run(2.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded(load);
+		LoadsAfter(3, load);
 	}
 
 	[Fact]

@@ -15,10 +15,7 @@ public class Movement11Tests : SceneTest
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Near(1, 2.1f, 3, Named("Sparks(Clone)").transform.position);
 		Assert.False(level.CurrentPassing);
-		Run(2.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded("level11");
+		LoadsAfter(3, "level11");
 	}
 
 	[Fact]

@@ -15,9 +15,6 @@ public class Movement12Tests : SceneTest
 		Assert.False(level.ActionTex.enabled);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);
 		Hit(level, "Sphere");
-		Run(2.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded("level12");
+		LoadsAfter(3, "level12");
 	}
 }

@@ -64,10 +64,7 @@ public class Movement4Tests : SceneTest
 		Assert.True(Drawn("Switch to balance"));
 		Assert.True(level.EndFire.particleSystem.enableEmission);
 		Stay(level, "Switch5");
-		Run(1.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded(7);
+		LoadsAfter(2, 7);
 		Leave(level, "Switch5");
 		Assert.False(level.Holding);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);

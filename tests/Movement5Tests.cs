@@ -22,10 +22,7 @@ public class Movement5Tests : SceneTest
 		Hit(level, "modelFence2");
 		Run(0.3f);
 		Assert.False(level.MainCam.audio.isPlaying);
-		Run(0.9f);
-		Loaded();
-		Run(0.1f);
-		Loaded(7);
+		LoadsAfter(0.95f, 7);
 		Run(2);
 		Loaded(7);
 	}

@@ -16,10 +16,7 @@ public class Movement6Tests : SceneTest
 		Assert.True(level.animation.IsPlaying("boy_die"));
 		Assert.False(level.MainCam.audio.isPlaying);
 		Assert.True(level.DeadSound.audio.isPlaying);
-		Run(0.9f);
-		Loaded();
-		Run(0.1f);
-		Loaded(8);
+		LoadsAfter(0.95f, 8);
 	}
 
 	[Fact]

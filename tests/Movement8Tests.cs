@@ -13,10 +13,7 @@ public class Movement8Tests : SceneTest
 		Assert.False(Drawn("Travelling towards darkest"));
 		Hit(level, "modelFence2");
 		Assert.True(level.animation.IsPlaying("BoyDie"));
-		Run(2.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded("level8");
+		LoadsAfter(3, "level8");
 	}
 
 	[Fact]

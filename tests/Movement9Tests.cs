@@ -16,10 +16,7 @@ public class Movement9Tests : SceneTest
 		Assert.Equal(1, Count("DeadSound(Clone)"));
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Assert.Equal(1, Count("Blood(Clone)"));
-		Run(2.95f);
-		Loaded();
-		Run(0.1f);
-		Loaded("level9");
+		LoadsAfter(3, "level9");
 	}
 
 	[Fact]

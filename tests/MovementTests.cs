@@ -17,10 +17,7 @@ public class MovementTests : SceneTest
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(0.34f);
 		Assert.Equal(0, Count("Blood(Clone)"));
-		Run(2.6f);
-		Loaded();
-		Run(0.1f);
-		Loaded(load);
+		LoadsAfter(2.65f, load);
 		Assert.Equal(lives - 1, PlayerPrefs.GetInt("LivesRemaining"));
 	}
 
@@ -94,10 +91,7 @@ public class MovementTests : SceneTest
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(0.55f);
 		Assert.Equal(0, Count("Blood(Clone)"));
-		Run(3.4f);
-		Loaded();
-		Run(0.1f);
-		Loaded("level2");
+		LoadsAfter(3.45f, "level2");
 		Assert.Equal(99, PlayerPrefs.GetInt("LivesRemaining"));
 	}
 

@@ -80,6 +80,15 @@ public abstract class SceneTest
 
 	protected static void Loaded(params object[] levels) { Assert.Equal(levels, Engine.LoadRequests); }
 
+	/// <summary>Nothing loads until a frame or two before the seconds are up, and the level just after.</summary>
+	protected static void LoadsAfter(float seconds, object level)
+	{
+		Run(seconds - 0.05f);
+		Loaded();
+		Run(0.1f);
+		Loaded(level);
+	}
+
 	protected static void Near(float x, float y, float z, Vector3 actual)
 	{
 		Assert.Equal(x, actual.x, 3);
