@@ -88,7 +88,7 @@ namespace UnityEngine
 					if (behaviour.enabled && !behaviour.started) { behaviour.started = true; behaviour.Call("Start"); }
 				foreach (var message in new[] { "Update", "FixedUpdate", "OnGUI" })
 					foreach (var behaviour in behaviours)
-						if (behaviour.enabled && !behaviour.gameObject.destroyed) behaviour.Call(message);
+						if (behaviour.enabled) behaviour.Call(message);
 				foreach (var routine in routines.ToArray())
 					if (routines.Contains(routine) && frame >= routine.resumeFrame && Due(routine.resumeAt))
 						routine.Advance();
@@ -111,7 +111,6 @@ namespace UnityEngine
 		static void Remove(GameObject gameObject)
 		{
 			doomed.Remove(gameObject);
-			gameObject.destroyed = true;
 			scene.Remove(gameObject);
 			routines.RemoveAll(routine => routine.owner.gameObject == gameObject);
 		}

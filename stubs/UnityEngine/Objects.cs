@@ -33,7 +33,6 @@ namespace UnityEngine
 	public sealed class GameObject : Object
 	{
 		internal readonly List<Component> components = new List<Component>();
-		internal bool destroyed;
 		public string tag = "Untagged";
 
 		/// <summary>A new object stands in the scene from the start.</summary>
