@@ -41,6 +41,7 @@ public abstract class SceneTest
 		var script = (owner ?? Thing("Player")).AddComponent<T>();
 		foreach (var field in typeof(T).GetFields())
 		{
+			if (field.GetValue(script) != null) continue;
 			var type = field.FieldType;
 			object value = type == typeof(GameObject) ? Thing(field.Name)
 				: type == typeof(GameObject[]) ? Enumerable.Range(0, 5).Select(i => Thing(field.Name + i)).ToArray()
@@ -50,7 +51,7 @@ public abstract class SceneTest
 				: type == typeof(GUIText) ? new GameObject(field.Name).AddComponent<GUIText>()
 				: type == typeof(GUIStyle) ? new GUIStyle()
 				: null;
-			if (value != null && field.GetValue(script) == null) field.SetValue(script, value);
+			if (value != null) field.SetValue(script, value);
 		}
 		return script;
 	}
