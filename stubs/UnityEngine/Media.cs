@@ -54,7 +54,8 @@ namespace UnityEngine
 		{
 			var copy = (Animation)base.CopyFor(owner);
 			copy.playing = new HashSet<string>(playing);
-			copy.states = new Dictionary<string, AnimationState>(states);
+			copy.states = new Dictionary<string, AnimationState>();
+			foreach (var pair in states) copy.states[pair.Key] = new AnimationState { speed = pair.Value.speed };
 			return copy;
 		}
 	}
