@@ -102,4 +102,25 @@ public class Movement3Tests : SceneTest
 		Assert.DoesNotContain(level.SceneObjects[4], Engine.Scene);
 		Loaded(6);
 	}
+
+	[Fact]
+	public void HeldSwitch1SettlesAtItsTargetsWithoutPassingThem()
+	{
+		var level = Script<Movement_3>();
+		Run(Frame);
+		Engine.KeysHeld.Add(KeyCode.E);
+		for (int frame = 0; frame < 100; frame++)
+		{
+			Stay(level, "Switch1");
+			Run(Frame);
+			AtOrAbove(0.2f, level.Switch1.transform.localScale);
+			AtOrAbove(-0.046f, level.Swi1.transform.localPosition);
+			AtOrAbove(-12.45201f, level.MovingPtfm.transform.position);
+		}
+	}
+
+	static void AtOrAbove(float target, Vector3 value)
+	{
+		Assert.True(value.x >= target && value.y >= target && value.z >= target);
+	}
 }

@@ -114,7 +114,8 @@ namespace UnityEngine
 	{
 		/// <summary>
 		/// One critically damped spring step of Time.deltaTime from current toward target; the speed
-		/// is kept in currentVelocity for the next call.
+		/// is kept in currentVelocity for the next call. A step that would carry the value onto or past
+		/// the target stops on it, with no speed left, so a value on its target stays there.
 		/// </summary>
 		public static float SmoothDamp(float current, float target, ref float currentVelocity, float smoothTime)
 		{
@@ -122,7 +123,9 @@ namespace UnityEngine
 			float decay = 1 / (1 + k + 0.48f * k * k + 0.235f * k * k * k);
 			float change = current - target, temp = (currentVelocity + omega * change) * dt;
 			currentVelocity = (currentVelocity - omega * temp) * decay;
-			return target + (change + temp) * decay;
+			float next = target + (change + temp) * decay;
+			if ((next - target) * (current - target) <= 0) { currentVelocity = 0; return target; }
+			return next;
 		}
 
 		public static float Ceil(float f) { return (float)Math.Ceiling(f); }
