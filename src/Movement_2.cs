@@ -72,6 +72,14 @@ using System.Collections;
 		animation.Play("step1");
 		animation["step2"].speed = 3; //Speed Up the scene appearence
 	}
+	public void OnCollisionEnter(Collision col)
+	{
+		if(col.collider.name == "Sphere")
+			StartCoroutine(Death());
+
+		if(col.collider.name == "modelFence2")
+			StartCoroutine(Death());
+	}
 	
 	public IEnumerator Death()
 	{

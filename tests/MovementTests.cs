@@ -82,11 +82,13 @@ public class MovementTests : SceneTest
 	}
 
 	[Fact]
-	public void Movement2DeathAlwaysReloadsLevel2()
+	public void Movement2SphereHitDiesAndAlwaysReloadsLevel2()
 	{
 		var level = Script<Movement_2>();
 		Run(Frame);
-		level.StartCoroutine(level.Death());
+		Hit(level, "Crate");
+		Assert.Equal(0, Count("Blood(Clone)"));
+		Hit(level, "Sphere");
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(0.55f);
