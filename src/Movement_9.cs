@@ -123,6 +123,7 @@ public class Movement_9 : MonoBehaviour
 		 }
 	public IEnumerator Death()
 	{
+		Dead = true;
 		// DeadSound is spawned before the death animation. The level9 reload follows after 3
 		// seconds.
 		Instantiate(DeadSound);

@@ -20,6 +20,20 @@ public class Movement9Tests : SceneTest
 	}
 
 	[Fact]
+	public void SecondHazardDuringADeathStartsNoOther()
+	{
+		var level = Script<Movement_9>();
+		Run(Frame);
+		Hit(level, "modelFence2");
+		Run(1);
+		Hit(level, "Sphere");
+		Assert.Equal(1, Count("DeadSound(Clone)"));
+		Assert.Equal(0, Count("Blood(Clone)"));
+		Run(3);
+		Loaded("level9");
+	}
+
+	[Fact]
 	public void CheckPoint1ElsewhereDoesNothing()
 	{
 		Engine.LoadedLevelName = "level8";
