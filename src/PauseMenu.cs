@@ -125,7 +125,7 @@ public class PauseMenu : MonoBehaviour
 						SoundOff.transform.position = vel4;
 					}
 				}
-				if(SoundOn.HitTest(Input.GetTouch(i).position))
+				else if(SoundOn.HitTest(Input.GetTouch(i).position))
 				{
 					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
 					{

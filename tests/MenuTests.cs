@@ -24,7 +24,7 @@ public class MenuTests : SceneTest
 		var menu = Script<PauseMenu>();
 		var layout = new[] { (menu.PauseTex, 0.9f, 0.8f), (menu.MenuTex, 0.9f, 0.1f), (menu.ResumeTex, 0.5f, 0.7f),
 			(menu.RestartTex, 0.5f, 0.5f), (menu.MenuInv, 0.5f, 0.3f), (menu.Exit, 0.5f, 0.1f),
-			(menu.SoundOff, 0.2f, 0.43f), (menu.SoundOn, 0.3f, -0.5f) };
+			(menu.SoundOff, 0.2f, 0.43f), (menu.SoundOn, 0.2f, -0.5f) };
 		foreach (var (texture, x, y) in layout)
 		{
 			texture.transform.position = new Vector3(x, y, 0);
@@ -83,7 +83,7 @@ public class MenuTests : SceneTest
 	}
 
 	[Fact]
-	public void SoundButtonsSwapPlaces()
+	public void SoundButtonAtOneSpotSwapsOncePerTap()
 	{
 		var menu = Pause();
 		Tap(menu.PauseTex);
