@@ -115,7 +115,7 @@ public class Movement_4 : MonoBehaviour
 				yield return new WaitForSeconds(0.1f);
 				
 			}
-			Application.LoadLevel(5);
+			Application.LoadLevel(6);
 		}
 		
 		else if(col.name == "Death2"){
@@ -127,14 +127,14 @@ public class Movement_4 : MonoBehaviour
 				yield return new WaitForSeconds(0.1f);
 				
 			}
-			Application.LoadLevel(5);
+			Application.LoadLevel(6);
 		}
 		
 		else if(col.name == "Fail"){
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
-			Application.LoadLevel(5);
+			Application.LoadLevel(6);
 		}
 		
 		else if(col.name == "Terrain" || col.name == "Rotator2" || col.name == "Platform1" || col.name == "Platform2" || col.name == "Cube"){
@@ -172,7 +172,7 @@ public class Movement_4 : MonoBehaviour
 			yield return new WaitForSeconds(0.1f);
 			
 		}
-		Application.LoadLevel(5);
+		Application.LoadLevel(6);
 	}
 	
 	/// <summary>

@@ -29,7 +29,7 @@ public class Movement4Tests : SceneTest
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(1.6f);
 		Assert.Equal(16, Count("Blood(Clone)"));
-		Loaded(5);
+		Loaded(6);
 	}
 
 	[Fact]
