@@ -35,8 +35,8 @@ public class PauseMenu : MonoBehaviour
 	public void Update()
 	{
 		bool trueValue = true;
-		// Every touch is tested against every button, and only TouchPhase.Began counts, so a held
-		// finger fires once.
+		// Every touch is tested against every button, but against one sound face only, and only
+		// TouchPhase.Began counts, so a held finger fires once.
 		if(Input.touchCount > 0)
 		{
 			
