@@ -176,10 +176,9 @@ public class Movement : MonoBehaviour
 		tempObj = Instantiate(Blood, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity) as GameObject;
 		Destroy(tempObj, 0.3f);
 		yield return new WaitForSeconds(3);
-		// With LivesRemaining unset, GetInt gives 0, this stores -1, and the equality test never
-		// reaches the menu.
+		// With LivesRemaining unset, GetInt gives 0 and this stores -1, which also goes to the menu.
 		PlayerPrefs.SetInt("LivesRemaining",PlayerPrefs.GetInt("LivesRemaining")-1);
-		if(PlayerPrefs.GetInt("LivesRemaining")==0)
+		if(PlayerPrefs.GetInt("LivesRemaining")<=0)
 		Application.LoadLevel("mainmenu");
 		else
 		Application.LoadLevel(level);

@@ -140,10 +140,9 @@ public class Movement_10 : MonoBehaviour
 		tempObj = Instantiate(Blood, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity) as GameObject;
 		Destroy(tempObj, 0.3f);
 		yield return new WaitForSeconds(3);
-		// This writes back the same value, so no life is spent here and the menu branch runs only
-		// if the stored count is already 0.
-		PlayerPrefs.SetInt("LivesRemaining",PlayerPrefs.GetInt("LivesRemaining"));
-		if(PlayerPrefs.GetInt("LivesRemaining")==0)
+		// One life is spent; none left, or a count never set, returns to the menu.
+		PlayerPrefs.SetInt("LivesRemaining",PlayerPrefs.GetInt("LivesRemaining")-1);
+		if(PlayerPrefs.GetInt("LivesRemaining")<=0)
 		{
 			Application.LoadLevel("mainmenu");
 		}

@@ -228,10 +228,10 @@ using System.Collections;
 		// Set before the wait so collisions during the three seconds start no further Death.
 		Dead = true;
 		yield return new WaitForSeconds (3);
-		// Writes back the value it read, so the lives count stays the same here.
-		PlayerPrefs.SetInt("LivesRemaining", PlayerPrefs.GetInt("LivesRemaining"));
-		// Only an exact 0 returns to the menu; a missing key also reads as 0.
-		if(PlayerPrefs.GetInt("LivesRemaining")==0)
+		// One life is spent here.
+		PlayerPrefs.SetInt("LivesRemaining", PlayerPrefs.GetInt("LivesRemaining")-1);
+		// No lives left returns to the menu; a missing key reads as 0 and so also ends there.
+		if(PlayerPrefs.GetInt("LivesRemaining")<=0)
 		Application.LoadLevel("mainmenu"); //check and load menu
 		else
 		Application.LoadLevel("level11");

@@ -32,6 +32,7 @@ public class Movement10Tests : SceneTest
 		Hit(level, "Terrain", 25);
 		Assert.True(level.Dead);
 		LoadsAfter(3, load);
+		Assert.Equal(lives - 1, PlayerPrefs.GetInt("LivesRemaining"));
 	}
 
 	[Fact]

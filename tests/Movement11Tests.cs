@@ -16,6 +16,7 @@ public class Movement11Tests : SceneTest
 		Near(1, 2.1f, 3, Named("Sparks(Clone)").transform.position);
 		Assert.False(level.CurrentPassing);
 		LoadsAfter(3, "level11");
+		Assert.Equal(2, PlayerPrefs.GetInt("LivesRemaining"));
 	}
 
 	[Fact]

@@ -6,6 +6,7 @@ public class MovementTests : SceneTest
 	[Theory]
 	[InlineData(2, 4)]
 	[InlineData(1, "mainmenu")]
+	[InlineData(0, "mainmenu")]
 	public void DyingSpendsALifeThreeSecondsAfterTheHit(int lives, object load)
 	{
 		PlayerPrefs.SetInt("LivesRemaining", lives);
