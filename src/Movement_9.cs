@@ -116,7 +116,11 @@ public class Movement_9 : MonoBehaviour
 						 	PlayerPrefs.SetInt("CheckPoint2", PlayerPrefs.GetInt("CheckPoint2") + 1);
 					 }
 				 }
-				 StartCoroutine(Death());
+				 // The checkpoints, the zoom zone, the switches and the ground are not deadly; any
+				 // other trigger of the level kills.
+				 if(Dead == false && !(col.collider.name=="CheckPoint1" || col.collider.name=="CheckPoint2" || col.collider.name=="ZoomoutTrigger" || col.collider.name=="Switch1" || col.collider.name=="Switch2" || col.collider.name=="Switch3"
+				 	|| col.collider.name=="Terrain" || col.collider.name=="fi_vil_forge_stool1" || col.collider.name=="Platform1" || col.collider.name=="Platform2" || col.collider.name=="Cube" || col.collider.name=="Crate"))
+				 	StartCoroutine(Death());
 			 	break;
 			 }
 		  yield break;

@@ -4,7 +4,7 @@ using Xunit;
 public class Movement9Tests : SceneTest
 {
 	[Fact]
-	public void CheckPoint1InLevel9StoresItAndDies()
+	public void CheckPoint1InLevel9IsStoredAndOnlyAnotherTriggerKills()
 	{
 		Engine.LoadedLevelName = "level9";
 		PlayerPrefs.SetInt("ClickedSwitch", 4);
@@ -13,6 +13,11 @@ public class Movement9Tests : SceneTest
 		Assert.Equal(0, PlayerPrefs.GetInt("ClickedSwitch"));
 		Enter(level, "CheckPoint1");
 		Assert.Equal(1, PlayerPrefs.GetInt("CheckPoint1"));
+		Enter(level, "Switch1");
+		Enter(level, "Terrain");
+		Assert.Equal(0, Count("DeadSound(Clone)"));
+		Enter(level, "Blast");
+		Enter(level, "Blast");
 		Assert.Equal(1, Count("DeadSound(Clone)"));
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Assert.Equal(1, Count("Blood(Clone)"));
