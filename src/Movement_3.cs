@@ -8,10 +8,6 @@ using System.Collections;
 [System.Serializable()]
 public class Movement_3 : MonoBehaviour 
 {
-	/// <summary>
-	/// One SmoothDamp velocity shared by every axis and every switch, so all damped moves in a
-	/// frame pull on the same value and affect one another.
-	/// </summary>
 	public float velocity = 0.0f;
 	
 	/// <summary>
@@ -75,6 +71,10 @@ public class Movement_3 : MonoBehaviour
 	public GUIStyle LifeStyle;
 	
 	private Vector3 vel;
+	
+	// Each damped scale or position keeps its own SmoothDamp speed, one per axis.
+	private Vector3 switch1ScaleVel, swi1PositionVel, movingPtfmPositionVel, switch2ScaleVel, swi3ScaleVel, swi4ScaleVel, swi2ScaleVel, swi1ScaleVel;
+	private Vector3 gate1PositionVel, gate2PositionVel, gate3PositionVel, gate4PositionVel;
 	
 	// Use this for initialization
 	void Start () {
@@ -247,15 +247,13 @@ public class Movement_3 : MonoBehaviour
 			npos.y = dpos;
 			ActionTex.transform.position = npos;
 			dpos = 0.2f;
-			// The shared velocity is changed by each axis call in turn, so x, y and z reach the
-			// target at different rates.
-			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, dpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, dpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, dpos, ref velocity,2));
+			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, dpos, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, dpos, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, dpos, ref switch1ScaleVel.z,2));
 			dpos = -0.046f;
-			Swi1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Swi1.transform.localPosition.x, dpos, ref velocity,2),Mathf.SmoothDamp(Swi1.transform.localPosition.y, dpos, ref velocity,2),Mathf.SmoothDamp(Swi1.transform.localPosition.z, dpos, ref velocity,2));
+			Swi1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Swi1.transform.localPosition.x, dpos, ref swi1PositionVel.x,2),Mathf.SmoothDamp(Swi1.transform.localPosition.y, dpos, ref swi1PositionVel.y,2),Mathf.SmoothDamp(Swi1.transform.localPosition.z, dpos, ref swi1PositionVel.z,2));
 			dpos = -12.45201f;
 			// A smooth time of 15 makes the platform creep; it moves only while E is held inside
 			// Switch1.
-			MovingPtfm.transform.position = new Vector3(Mathf.SmoothDamp(MovingPtfm.transform.position.x, dpos, ref velocity,15),Mathf.SmoothDamp(MovingPtfm.transform.position.y, dpos, ref velocity,15),Mathf.SmoothDamp(MovingPtfm.transform.position.z, dpos, ref velocity,15));
+			MovingPtfm.transform.position = new Vector3(Mathf.SmoothDamp(MovingPtfm.transform.position.x, dpos, ref movingPtfmPositionVel.x,15),Mathf.SmoothDamp(MovingPtfm.transform.position.y, dpos, ref movingPtfmPositionVel.y,15),Mathf.SmoothDamp(MovingPtfm.transform.position.z, dpos, ref movingPtfmPositionVel.z,15));
 		}
 		
 		else if(col.name == "Switch1" && Input.GetKey(KeyCode.Q)){
@@ -270,7 +268,7 @@ public class Movement_3 : MonoBehaviour
 			npos.y = spos;
 			ActionTex.transform.position = npos;
 			spos = -0.1169944f;
-			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, spos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, spos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, spos, ref velocity,2));
+			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, spos, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, spos, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, spos, ref switch2ScaleVel.z,2));
 			Sphere1.rigidbody.constraints = RigidbodyConstraints.None;
 		}
 		
@@ -289,7 +287,7 @@ public class Movement_3 : MonoBehaviour
 			apos = 4.652785e-05f;
 			
 			spos = -0.1169945f;
-			Swi3.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi3.transform.localScale.x, spos, ref velocity,2),Mathf.SmoothDamp(Swi3.transform.localScale.y, spos, ref velocity,2),Mathf.SmoothDamp(Swi3.transform.localScale.z, spos, ref velocity,2));
+			Swi3.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi3.transform.localScale.x, spos, ref swi3ScaleVel.x,2),Mathf.SmoothDamp(Swi3.transform.localScale.y, spos, ref swi3ScaleVel.y,2),Mathf.SmoothDamp(Swi3.transform.localScale.z, spos, ref swi3ScaleVel.z,2));
 			cpos = 0.001516875f;
 			hpos = 4.370121e-05f;
 			fpos = -0.01770201f;
@@ -297,10 +295,10 @@ public class Movement_3 : MonoBehaviour
 			
 			// The gates move only when Switch2's collider carries the BoxTag tag.
 			if(Switch2.collider.tag == "BoxTag"){
-				Gate1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate1.transform.localPosition.x, cpos, ref velocity,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.y, hpos, ref velocity,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.z, gpos, ref velocity,0.1f));
-				Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, epos, ref velocity,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.y, apos, ref velocity,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.z, gpos, ref velocity,0.1f));
-				Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, cpos, ref velocity,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.y, apos, ref velocity,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.z, gpos, ref velocity,0.1f));
-				Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, cpos, ref velocity,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.y, fpos, ref velocity,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.z, gpos, ref velocity,0.1f));
+				Gate1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate1.transform.localPosition.x, cpos, ref gate1PositionVel.x,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.y, hpos, ref gate1PositionVel.y,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.z, gpos, ref gate1PositionVel.z,0.1f));
+				Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, epos, ref gate2PositionVel.x,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.y, apos, ref gate2PositionVel.y,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.z, gpos, ref gate2PositionVel.z,0.1f));
+				Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, cpos, ref gate3PositionVel.x,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.y, apos, ref gate3PositionVel.y,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.z, gpos, ref gate3PositionVel.z,0.1f));
+				Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, cpos, ref gate4PositionVel.x,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.y, fpos, ref gate4PositionVel.y,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.z, gpos, ref gate4PositionVel.z,0.1f));
 			}
 		}
 		
@@ -316,7 +314,7 @@ public class Movement_3 : MonoBehaviour
 			npos.y = cpos;
 			ActionTex.transform.position = npos;
 			cpos = -0.117f;
-			Swi4.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi4.transform.localScale.x, cpos, ref velocity,2),Mathf.SmoothDamp(Swi4.transform.localScale.y, cpos, ref velocity,2),Mathf.SmoothDamp(Swi4.transform.localScale.z, cpos, ref velocity,2));
+			Swi4.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi4.transform.localScale.x, cpos, ref swi4ScaleVel.x,2),Mathf.SmoothDamp(Swi4.transform.localScale.y, cpos, ref swi4ScaleVel.y,2),Mathf.SmoothDamp(Swi4.transform.localScale.z, cpos, ref swi4ScaleVel.z,2));
 		}
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.Q)){
@@ -337,7 +335,7 @@ public class Movement_3 : MonoBehaviour
 			apos = 0.0048121f;
 			
 			spos = -0.1170001f;
-			Swi2.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi2.transform.localScale.x, spos, ref velocity,2),Mathf.SmoothDamp(Swi2.transform.localScale.y, spos, ref velocity,2),Mathf.SmoothDamp(Swi2.transform.localScale.z, spos, ref velocity,2));
+			Swi2.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi2.transform.localScale.x, spos, ref swi2ScaleVel.x,2),Mathf.SmoothDamp(Swi2.transform.localScale.y, spos, ref swi2ScaleVel.y,2),Mathf.SmoothDamp(Swi2.transform.localScale.z, spos, ref swi2ScaleVel.z,2));
 			fpos = 0.8058975f;
 			dpos = 0.000692087f;
 			epos = -0.01140995f;
@@ -345,9 +343,9 @@ public class Movement_3 : MonoBehaviour
 			gpos = 0.6251965f;
 			
 			hpos = 3.763407e-05f;
-			Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, fpos, ref velocity,20),Mathf.SmoothDamp(Gate2.transform.localPosition.y, hpos, ref velocity,20),Mathf.SmoothDamp(Gate2.transform.localPosition.z, apos, ref velocity,0.1f));
-			Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, fpos, ref velocity,20),Mathf.SmoothDamp(Gate3.transform.localPosition.y, dpos, ref velocity,20),Mathf.SmoothDamp(Gate3.transform.localPosition.z, apos, ref velocity,0.1f));
-			Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, fpos, ref velocity,20),Mathf.SmoothDamp(Gate4.transform.localPosition.y, epos, ref velocity,20),Mathf.SmoothDamp(Gate4.transform.localPosition.z, apos, ref velocity,0.1f));
+			Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, fpos, ref gate2PositionVel.x,20),Mathf.SmoothDamp(Gate2.transform.localPosition.y, hpos, ref gate2PositionVel.y,20),Mathf.SmoothDamp(Gate2.transform.localPosition.z, apos, ref gate2PositionVel.z,0.1f));
+			Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, fpos, ref gate3PositionVel.x,20),Mathf.SmoothDamp(Gate3.transform.localPosition.y, dpos, ref gate3PositionVel.y,20),Mathf.SmoothDamp(Gate3.transform.localPosition.z, apos, ref gate3PositionVel.z,0.1f));
+			Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, fpos, ref gate4PositionVel.x,20),Mathf.SmoothDamp(Gate4.transform.localPosition.y, epos, ref gate4PositionVel.y,20),Mathf.SmoothDamp(Gate4.transform.localPosition.z, apos, ref gate4PositionVel.z,0.1f));
 			
 			// npos is not written back after these x changes, and the black color is replaced by
 			// white in the same step, so only white shows.
@@ -370,7 +368,7 @@ public class Movement_3 : MonoBehaviour
 			npos.y = cpos;
 			ActionTex.transform.position = npos;
 			cpos = -0.1169944f;
-			Swi1.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi1.transform.localScale.x, cpos, ref velocity,2),Mathf.SmoothDamp(Swi1.transform.localScale.y, cpos, ref velocity,2),Mathf.SmoothDamp(Swi1.transform.localScale.z, cpos, ref velocity,2));
+			Swi1.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi1.transform.localScale.x, cpos, ref swi1ScaleVel.x,2),Mathf.SmoothDamp(Swi1.transform.localScale.y, cpos, ref swi1ScaleVel.y,2),Mathf.SmoothDamp(Swi1.transform.localScale.z, cpos, ref swi1ScaleVel.z,2));
 			// With no ForceMode given the force is continuous and applies for this one step only,
 			// unless E stays held.
 			SceneObjects[4].rigidbody.AddForce(Vector3.forward * 100);

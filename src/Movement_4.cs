@@ -53,6 +53,10 @@ public class Movement_4 : MonoBehaviour
 	
 	private Vector3 vel;
 	
+	// Each damped scale, position or angle set keeps its own SmoothDamp speed, one per axis.
+	private Vector3 switch1ScaleVel, rot1AnglesVel, rot2AnglesVel, switch2ScaleVel, switch3ScaleVel, switch4ScaleVel, switch5ScaleVel;
+	private Vector3 gate1PositionVel, gate2PositionVel, gate1AnglesVel;
+	
 	public GameObject DeadSound;
 	
 	public GameObject CheckPoint1;
@@ -205,13 +209,12 @@ public class Movement_4 : MonoBehaviour
 			npos.y = xpos;
 			ActionTex.transform.position = npos;
 			xpos = -0.3467401f;
-			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, xpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, xpos, ref velocity,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, xpos, ref velocity,2));
+			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, xpos, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, xpos, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, xpos, ref switch1ScaleVel.z,2));
 			gpos = -0.4333333f;
-			Rot1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref velocity,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref velocity,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref velocity,2));
+			Rot1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref rot1AnglesVel.x,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref rot1AnglesVel.y,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref rot1AnglesVel.z,2));
 			gpos = -0.020878f;
-			// The target angles come from Rot1's angles, not Rot2's, and a smooth time of 200
-			// makes the change almost unseen.
-			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref velocity,200),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref velocity,200),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref velocity,200));
+			// A smooth time of 200 makes Rot2's change almost unseen.
+			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot2.transform.eulerAngles.x, gpos, ref rot2AnglesVel.x,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.y, gpos, ref rot2AnglesVel.y,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.z, gpos, ref rot2AnglesVel.z,200));
 			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
 			yield return new WaitForSeconds(1.5f);
 			b2.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
@@ -233,7 +236,7 @@ public class Movement_4 : MonoBehaviour
 			npos.y = xpos;
 			ActionTex.transform.position = npos;
 			xpos = -0.4535403f;
-			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, xpos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, xpos, ref velocity,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, xpos, ref velocity,2));
+			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, xpos, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, xpos, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, xpos, ref switch2ScaleVel.z,2));
 			
 		}
 		
@@ -258,7 +261,7 @@ public class Movement_4 : MonoBehaviour
 			apos = -6.291327f;
 			lpos = -3.569f;
 			
-			Switch3.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch3.transform.localScale.x, lpos, ref velocity,2),Mathf.SmoothDamp(Switch3.transform.localScale.y, lpos, ref velocity,2),Mathf.SmoothDamp(Switch3.transform.localScale.z, lpos, ref velocity,2));
+			Switch3.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch3.transform.localScale.x, lpos, ref switch3ScaleVel.x,2),Mathf.SmoothDamp(Switch3.transform.localScale.y, lpos, ref switch3ScaleVel.y,2),Mathf.SmoothDamp(Switch3.transform.localScale.z, lpos, ref switch3ScaleVel.z,2));
 			fpos = 13.28475f;
 			hpos = -2.924839f;
 			ypos = -12.69603f;
@@ -266,9 +269,9 @@ public class Movement_4 : MonoBehaviour
 			spos = -0.8775704f;
 			wpos = 0.5181f;
 			
-			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, fpos, ref velocity,2),Mathf.SmoothDamp(Gate2.transform.position.y, hpos, ref velocity,2),Mathf.SmoothDamp(Gate2.transform.position.z, ypos, ref velocity,2));
-			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, zpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.position.y, gpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.position.z, vpos, ref velocity,2));
-			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, spos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, wpos, ref velocity,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, lpos, ref velocity,2));
+			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, fpos, ref gate2PositionVel.x,2),Mathf.SmoothDamp(Gate2.transform.position.y, hpos, ref gate2PositionVel.y,2),Mathf.SmoothDamp(Gate2.transform.position.z, ypos, ref gate2PositionVel.z,2));
+			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, zpos, ref gate1PositionVel.x,2),Mathf.SmoothDamp(Gate1.transform.position.y, gpos, ref gate1PositionVel.y,2),Mathf.SmoothDamp(Gate1.transform.position.z, vpos, ref gate1PositionVel.z,2));
+			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, spos, ref gate1AnglesVel.x,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, wpos, ref gate1AnglesVel.y,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, lpos, ref gate1AnglesVel.z,2));
 			// npos.x is written but never applied, so these assignments have no effect on the
 			// scene.
 			npos.x = cpos;
@@ -306,7 +309,7 @@ public class Movement_4 : MonoBehaviour
 			npos.y = hpos;
 			ActionTex.transform.position = npos;
 			hpos = -0.3467f;
-			Switch4.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch4.transform.localScale.x, hpos, ref velocity,2),Mathf.SmoothDamp(Switch4.transform.localScale.y, hpos, ref velocity,2),Mathf.SmoothDamp(Switch4.transform.localScale.z, hpos, ref velocity,2));
+			Switch4.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch4.transform.localScale.x, hpos, ref switch4ScaleVel.x,2),Mathf.SmoothDamp(Switch4.transform.localScale.y, hpos, ref switch4ScaleVel.y,2),Mathf.SmoothDamp(Switch4.transform.localScale.z, hpos, ref switch4ScaleVel.z,2));
 		}
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.Q)){
@@ -321,7 +324,7 @@ public class Movement_4 : MonoBehaviour
 			npos.y = apos;
 			ActionTex.transform.position = npos;
 			apos = -0.3367f;
-			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, apos, ref velocity,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, apos, ref velocity,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, apos, ref velocity,2));
+			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, apos, ref switch5ScaleVel.x,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, apos, ref switch5ScaleVel.y,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, apos, ref switch5ScaleVel.z,2));
 			
 			// Reaches build index 7 two seconds after E is held on Switch5.
 			yield return new WaitForSeconds(2f);

@@ -104,7 +104,7 @@ public class Movement3Tests : SceneTest
 	}
 
 	[Fact]
-	public void HeldSwitch1SettlesAtItsTargetsWithoutPassingThem()
+	public void HeldSwitch1EasesEveryAxisAlikeToItsTargetsWithoutPassingThem()
 	{
 		var level = Script<Movement_3>();
 		Run(Frame);
@@ -113,14 +113,14 @@ public class Movement3Tests : SceneTest
 		{
 			Stay(level, "Switch1");
 			Run(Frame);
-			AtOrAbove(0.2f, level.Switch1.transform.localScale);
-			AtOrAbove(-0.046f, level.Swi1.transform.localPosition);
-			AtOrAbove(-12.45201f, level.MovingPtfm.transform.position);
+			AlikeAtOrAbove(0.2f, level.Switch1.transform.localScale);
+			AlikeAtOrAbove(-0.046f, level.Swi1.transform.localPosition);
+			AlikeAtOrAbove(-12.45201f, level.MovingPtfm.transform.position);
 		}
 	}
 
-	static void AtOrAbove(float target, Vector3 value)
+	static void AlikeAtOrAbove(float target, Vector3 value)
 	{
-		Assert.True(value.x >= target && value.y >= target && value.z >= target);
+		Assert.True(value.x == value.y && value.y == value.z && value.x >= target);
 	}
 }
