@@ -376,8 +376,9 @@ public class Movement_3 : MonoBehaviour
 			// Destroying the object after 5 s lines up with the 5 s wait, so it is gone just as
 			// level 6 loads.
 			Destroy(SceneObjects[4], 5);
-			// Each step with E held starts another coroutine that waits and loads level 6; the
-			// first to finish does the load.
+			// Only the first step with E held waits and loads level 6.
+			if(Switch6Clicked) yield break;
+			Switch6Clicked = true;
 			yield return new WaitForSeconds(5);
 			Application.LoadLevel(6);
 		}

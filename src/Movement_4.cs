@@ -180,8 +180,8 @@ public class Movement_4 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Each step with E held starts another coroutine instance, so the impulses after each wait can
-	/// fire many times over.
+	/// Each step with E held steps the damped moves again; a switch's Clicked flag lets only the
+	/// first such step push the balancers, light the fire or end the level.
 	/// </summary>
 	IEnumerator OnTriggerStay( Collider col)
 	{
@@ -215,6 +215,8 @@ public class Movement_4 : MonoBehaviour
 			gpos = -0.020878f;
 			// A smooth time of 200 makes Rot2's change almost unseen.
 			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot2.transform.eulerAngles.x, gpos, ref rot2AnglesVel.x,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.y, gpos, ref rot2AnglesVel.y,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.z, gpos, ref rot2AnglesVel.z,200));
+			if(Switch1Clicked) yield break;
+			Switch1Clicked = true;
 			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
 			yield return new WaitForSeconds(1.5f);
 			b2.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
@@ -272,6 +274,8 @@ public class Movement_4 : MonoBehaviour
 			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, fpos, ref gate2PositionVel.x,2),Mathf.SmoothDamp(Gate2.transform.position.y, hpos, ref gate2PositionVel.y,2),Mathf.SmoothDamp(Gate2.transform.position.z, ypos, ref gate2PositionVel.z,2));
 			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, zpos, ref gate1PositionVel.x,2),Mathf.SmoothDamp(Gate1.transform.position.y, gpos, ref gate1PositionVel.y,2),Mathf.SmoothDamp(Gate1.transform.position.z, vpos, ref gate1PositionVel.z,2));
 			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, spos, ref gate1AnglesVel.x,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, wpos, ref gate1AnglesVel.y,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, lpos, ref gate1AnglesVel.z,2));
+			if(Switch3Clicked) yield break;
+			Switch3Clicked = true;
 			// npos.x is written but never applied, so these assignments have no effect on the
 			// scene.
 			npos.x = cpos;
@@ -325,8 +329,10 @@ public class Movement_4 : MonoBehaviour
 			ActionTex.transform.position = npos;
 			apos = -0.3367f;
 			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, apos, ref switch5ScaleVel.x,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, apos, ref switch5ScaleVel.y,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, apos, ref switch5ScaleVel.z,2));
+			if(Switch5Clicked) yield break;
+			Switch5Clicked = true;
 			
-			// Reaches build index 7 two seconds after E is held on Switch5.
+			// Reaches build index 7 two seconds after E is first held on Switch5.
 			yield return new WaitForSeconds(2f);
 			Application.LoadLevel(7);
 		}

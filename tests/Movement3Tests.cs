@@ -89,6 +89,8 @@ public class Movement3Tests : SceneTest
 		Assert.True(level.Holding);
 		Assert.Equal(RigidbodyConstraints.None, level.Sphere1.rigidbody.constraints);
 		Stay(level, "Switch6");
+		Run(Frame);
+		Stay(level, "Switch6");
 		Assert.Equal(Color.green, level.SceneObjects[4].transform.renderer.material.color);
 		Engine.KeysHeld.Clear();
 		Engine.KeysHeld.Add(KeyCode.Q);
@@ -100,6 +102,7 @@ public class Movement3Tests : SceneTest
 		Loaded();
 		Run(0.1f);
 		Assert.DoesNotContain(level.SceneObjects[4], Engine.Scene);
+		Run(Frame);
 		Loaded(6);
 	}
 

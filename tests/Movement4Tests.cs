@@ -55,6 +55,8 @@ public class Movement4Tests : SceneTest
 		Run(Frame);
 		Engine.KeysHeld.Add(KeyCode.E);
 		Stay(level, "Switch1");
+		Run(Frame);
+		Stay(level, "Switch1");
 		Assert.Equal(5, level.b1.rigidbody.velocity.y);
 		Run(1.55f);
 		Assert.Equal(10, level.b2.rigidbody.velocity.y);
@@ -63,6 +65,8 @@ public class Movement4Tests : SceneTest
 		Run(1.5f);
 		Assert.True(Drawn("Switch to balance"));
 		Assert.True(level.EndFire.particleSystem.enableEmission);
+		Stay(level, "Switch5");
+		Run(Frame);
 		Stay(level, "Switch5");
 		LoadsAfter(2, 7);
 		Leave(level, "Switch5");
