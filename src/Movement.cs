@@ -33,10 +33,10 @@ public class Movement : MonoBehaviour
 	}
 	public void OnCollisionEnter(Collision col)
 	{
-		if(col.collider.name == "Sphere")
+		if(col.collider.name == "Sphere" && DeadTrigger == false)
 			StartCoroutine(Death());
 
-		if(col.collider.name == "modelFence2")
+		if(col.collider.name == "modelFence2" && DeadTrigger == false)
 			StartCoroutine(Death());
 	}
 

@@ -127,9 +127,8 @@ using System.Collections;
 				// Clearing the flag makes this plate lethal only once until something sets it true
 				// again.
 				CurrentPassing = false;
-				// Unlike the other plates this branch has no Dead check, so a second Death can
-				// start if Dead is already set.
-				StartCoroutine( Death() );
+				if(!Dead)
+					StartCoroutine( Death() );
 				Destroy(tempObj, 1);
 			}
 			
@@ -164,7 +163,7 @@ using System.Collections;
 				Vector3 sparksPos = tempObj.transform.position;
 				sparksPos.z = transform.position.z; 
 				tempObj.transform.position = sparksPos;
-				// Current2Passing is left true here, unlike the other two plates.
+				Current2Passing = false;
 				if(!Dead)
 					StartCoroutine( Death() );
 				Destroy(tempObj, 1);

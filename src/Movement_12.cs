@@ -79,13 +79,13 @@ using System.Collections;
 	
 	public void OnCollisionEnter (Collision col) 
 	{
-		// There is no Dead guard, so each hit starts another Death and another reload.
-		if (col.collider.name == "Sphere")
+		// DeadTrigger, set as a death starts, keeps a second hit from starting another.
+		if (col.collider.name == "Sphere" && !DeadTrigger)
 		{
 			StartCoroutine( Death() );
 		}
 		
-		if (col.collider.name == "modelFence2")
+		if (col.collider.name == "modelFence2" && !DeadTrigger)
 		{
 			StartCoroutine( Death() );
 		}
@@ -97,6 +97,7 @@ using System.Collections;
 	public IEnumerator Death()
 	{
 		Debug.Log("death"); 
+		DeadTrigger = true;
 		LevelEnded = true;
 		animation.Play("BoyDie");
 		tempObj= (GameObject)Instantiate(Blood, new Vector3(transform.position.x,transform.position.y,transform.position.z), Quaternion.identity); 

@@ -74,16 +74,17 @@ using System.Collections;
 	}
 	public void OnCollisionEnter(Collision col)
 	{
-		if(col.collider.name == "Sphere")
+		if(col.collider.name == "Sphere" && DeadTrigger == false)
 			StartCoroutine(Death());
 
-		if(col.collider.name == "modelFence2")
+		if(col.collider.name == "modelFence2" && DeadTrigger == false)
 			StartCoroutine(Death());
 	}
 	
 	public IEnumerator Death()
 	{
 		Debug.Log("death"); 
+		DeadTrigger = true;
 		LevelEnded = true;
 		// CrossFade with StopAll blends into the death animation over 0.1 seconds and stops every
 		// other clip.

@@ -100,14 +100,15 @@ public class Movement_3 : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// As a coroutine, the death branches keep running after the trigger call returns; two hits in
-	/// a row can start two restarts.
+	/// As a coroutine, the death branches keep running after the trigger call returns; they set
+	/// Dead as they start, so no second death starts during one.
 	/// </summary>
 	IEnumerator OnTriggerEnter( Collider col)
 	{
 		Vector3 npos;
 		float xpos;
-		if(col.name == "Death1"){
+		if(col.name == "Death1" && !Dead){
+			Dead = true;
 			Instantiate(DeadSound,MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
@@ -126,7 +127,8 @@ public class Movement_3 : MonoBehaviour
 			Application.LoadLevel(5);
 		}
 		
-		else if(col.name == "Death2"){
+		else if(col.name == "Death2" && !Dead){
+			Dead = true;
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
@@ -139,7 +141,8 @@ public class Movement_3 : MonoBehaviour
 			Application.LoadLevel(5);
 		}
 		
-		else if(col.name == "Fail"){
+		else if(col.name == "Fail" && !Dead){
+			Dead = true;
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);

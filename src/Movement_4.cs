@@ -86,31 +86,33 @@ public class Movement_4 : MonoBehaviour
 			Grounded = true;
 			// Landing on Rotator2 counts as ground, but it kills when it spins faster than 3
 			// rad/s.
-			if(col.rigidbody.angularVelocity.magnitude > 3)
+			if(col.rigidbody.angularVelocity.magnitude > 3 && !DeadTrigger)
 				StartCoroutine(Death());
 		}
 		
-		if(col.collider.name == "Sphere")
+		if(col.collider.name == "Sphere" && !DeadTrigger)
 		StartCoroutine(Death());
 		
-		if(col.collider.name == "modelFence2")
+		if(col.collider.name == "modelFence2" && !DeadTrigger)
 		StartCoroutine(Death());
 		
 		// A Pedal kills only while its rotation is not frozen.
 		if(col.collider.name == "Pedal"){
-			if(col.rigidbody.freezeRotation == false)
+			if(col.rigidbody.freezeRotation == false && !DeadTrigger)
 				StartCoroutine(Death());
 		}
 				
 	}
 	
 	/// <summary>
-	/// Unlike Movement_3, these death branches never release the rigidbody constraints.
+	/// Unlike Movement_3, these death branches never release the rigidbody constraints. Like
+	/// Death, they set DeadTrigger as they start, so no second death starts during one.
 	/// </summary>
 	IEnumerator OnTriggerEnter( Collider col)
 	{
 		
-		if(col.name == "Death1"){
+		if(col.name == "Death1" && !DeadTrigger){
+			DeadTrigger = true;
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
@@ -122,7 +124,8 @@ public class Movement_4 : MonoBehaviour
 			Application.LoadLevel(6);
 		}
 		
-		else if(col.name == "Death2"){
+		else if(col.name == "Death2" && !DeadTrigger){
+			DeadTrigger = true;
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
@@ -134,7 +137,8 @@ public class Movement_4 : MonoBehaviour
 			Application.LoadLevel(6);
 		}
 		
-		else if(col.name == "Fail"){
+		else if(col.name == "Fail" && !DeadTrigger){
+			DeadTrigger = true;
 			Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 			MainCam.audio.Stop();
 			yield return new WaitForSeconds(1);
@@ -167,6 +171,7 @@ public class Movement_4 : MonoBehaviour
 	
 	IEnumerator Death()
 	{
+		DeadTrigger = true;
 		rigidbody.constraints = RigidbodyConstraints.None;
 		Instantiate(DeadSound, MainCam.transform.position, MainCam.transform.rotation);
 		MainCam.audio.Stop();

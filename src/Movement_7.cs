@@ -78,9 +78,8 @@ public class Movement_7 : MonoBehaviour
 
 	public virtual IEnumerator  OnCollisionEnter ( Collision col  ){
 		
-		// These names kill on collision; unlike the other levels there is no Dead guard here, only
-		// DeadTrigger being set.
-		if(col.collider.name == "Middle"||col.collider.name == "header"||col.collider.name == "Middle4"||col.collider.name == "Middle7"||col.collider.name == "glass")
+		// These names kill on collision, unless DeadTrigger shows a death already started.
+		if((col.collider.name == "Middle"||col.collider.name == "header"||col.collider.name == "Middle4"||col.collider.name == "Middle7"||col.collider.name == "glass") && !DeadTrigger)
 			StartCoroutine(Death());
 		// Contacts with the named body parts push those rigidbodies away with fixed forces.
 		if (col.collider.name == "head")
@@ -94,7 +93,7 @@ public class Movement_7 : MonoBehaviour
 	}
 
 	public virtual IEnumerator  OnTriggerEnter ( Collider col  ){
-		if(col.collider.name == "mesh_building_001_9"||col.collider.name == "mesh_building_028_8"||col.collider.name == "mesh_building_027_2")
+		if((col.collider.name == "mesh_building_001_9"||col.collider.name == "mesh_building_028_8"||col.collider.name == "mesh_building_027_2") && !DeadTrigger)
 			StartCoroutine(Death());
 		yield break;
 	}

@@ -62,12 +62,12 @@ public class Movement_8 : MonoBehaviour
 	{
 		// Hazards are recognised only by collider name, so renaming these scene objects stops them
 		// from killing the player.
-		if(col.collider.name == "Sphere")
+		if(col.collider.name == "Sphere" && DeadTrigger == false)
 		{
 			StartCoroutine(Death());
 			
 		}
-		if(col.collider.name=="modelFence2")
+		if(col.collider.name=="modelFence2" && DeadTrigger == false)
 		{
 			StartCoroutine(Death());
 			
@@ -91,6 +91,7 @@ public class Movement_8 : MonoBehaviour
 		
 		Debug.Log("death");
 		LevelEnded = true;
+		DeadTrigger = true;
 		animation.Play("BoyDie");
 		tempObj = (GameObject)Instantiate(Blood, new Vector3(this.transform.position.x, this.transform.position.y,this.transform.position.z), Quaternion.identity);
 		Destroy(tempObj,0.3f);

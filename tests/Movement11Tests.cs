@@ -20,7 +20,7 @@ public class Movement11Tests : SceneTest
 	}
 
 	[Fact]
-	public void DeadPlateDoesNothingAndPlate2StaysLive()
+	public void DeadPlateDoesNothingAndALivePlateStartsNoSecondDeath()
 	{
 		var level = Script<Movement_11>();
 		Run(Frame);
@@ -29,7 +29,12 @@ public class Movement11Tests : SceneTest
 		level.Current2Passing = true;
 		Hit(level, "ElectricPlate2");
 		Assert.True(level.Dead);
-		Assert.True(level.Current2Passing);
+		Assert.False(level.Current2Passing);
+		level.CurrentPassing = true;
+		Hit(level, "ElectricPlate");
+		Assert.Equal(1, Count("Blood(Clone)"));
+		Run(3.05f);
+		Loaded("mainmenu");
 	}
 
 	[Fact]

@@ -15,6 +15,7 @@ public class Movement12Tests : SceneTest
 		Assert.False(level.ActionTex.enabled);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);
 		Hit(level, "Sphere");
+		Hit(level, "modelFence2");
 		LoadsAfter(3, "level12");
 	}
 }

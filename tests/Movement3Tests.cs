@@ -22,6 +22,8 @@ public class Movement3Tests : SceneTest
 		level.MainCam.audio.Play();
 		Run(Frame);
 		Enter(level, "Death1");
+		Hit(level, "Sphere");
+		Assert.Equal(1, Count("DeadSound(Clone)"));
 		Assert.False(level.MainCam.audio.isPlaying);
 		Near(1, 2, 3, Named("DeadSound(Clone)").transform.position);
 		Run(0.95f);
@@ -37,7 +39,7 @@ public class Movement3Tests : SceneTest
 	}
 
 	[Fact]
-	public void FailReloadsWithoutBloodAndSecondSphereHitStartsNoSecondDeath()
+	public void FailReloadsWithoutBloodAndNoSecondDeathStartsDuringASphereDeath()
 	{
 		var level = Script<Movement_3>();
 		Run(Frame);
@@ -45,9 +47,12 @@ public class Movement3Tests : SceneTest
 		Run(1.05f);
 		Loaded(5);
 		Assert.Equal(0, Count("Blood(Clone)"));
-		Engine.LoadRequests.Clear();
+		Engine.Reset();
+		level = Script<Movement_3>();
+		Run(Frame);
 		Hit(level, "Sphere");
 		Hit(level, "Sphere");
+		Enter(level, "Fail");
 		Run(3);
 		Loaded(5);
 	}

@@ -24,7 +24,10 @@ public class Movement4Tests : SceneTest
 		Run(Frame);
 		Named("Rotator2").rigidbody.angularVelocity = new Vector3(0, 0, 4);
 		Hit(level, "Rotator2");
+		Hit(level, "Sphere");
+		Enter(level, "Fail");
 		Assert.True(level.Grounded);
+		Assert.Equal(1, Count("DeadSound(Clone)"));
 		Run(1.05f);
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(1.6f);

@@ -10,6 +10,7 @@ public class Movement7Tests : SceneTest
 		var level = Script<Movement_7>();
 		Run(Frame);
 		Enter(level, "mesh_building_001_9");
+		Hit(level, "glass");
 		Assert.False(level.enabled);
 		Run(1.05f);
 		Assert.True(level.animation.IsPlaying("boy_die"));

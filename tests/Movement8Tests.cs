@@ -12,6 +12,7 @@ public class Movement8Tests : SceneTest
 		Run(0.2f);
 		Assert.False(Drawn("Travelling towards darkest"));
 		Hit(level, "modelFence2");
+		Hit(level, "Sphere");
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		LoadsAfter(3, "level8");
 	}

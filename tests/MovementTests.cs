@@ -14,6 +14,7 @@ public class MovementTests : SceneTest
 		level.level = 4;
 		Run(Frame);
 		Hit(level, "Sphere");
+		Hit(level, "modelFence2");
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Assert.Equal(1, Count("Blood(Clone)"));
 		Run(0.34f);
@@ -89,6 +90,7 @@ public class MovementTests : SceneTest
 		Run(Frame);
 		Hit(level, "Crate");
 		Assert.Equal(0, Count("Blood(Clone)"));
+		Hit(level, "Sphere");
 		Hit(level, "Sphere");
 		Assert.True(level.animation.IsPlaying("BoyDie"));
 		Assert.Equal(1, Count("Blood(Clone)"));
