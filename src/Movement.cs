@@ -294,12 +294,19 @@ public class Movement : MonoBehaviour
 	{
 		if(col.collider.name == "ZoomoutTrigger")
 		{
-			// Both SmoothDamp ends are constants, so each exit event only moves the camera partway
-			// toward -48.
-			float x = Mathf.SmoothDamp (-27, -48, ref vel.x, 1);
-			Vector3 pos = MainCam.transform.position;
-			pos.x = x;
-			MainCam.transform.position = pos;
+			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
+			// stops there or something else moves it.
+			float x, last;
+			do
+			{
+				last = MainCam.transform.position.x;
+				x = Mathf.SmoothDamp (last, -48, ref vel.x, 1);
+				Vector3 pos = MainCam.transform.position;
+				pos.x = x;
+				MainCam.transform.position = pos;
+				yield return null;
+			}
+			while(x != last && MainCam.transform.position.x == x);
 		}
 
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")

@@ -150,7 +150,7 @@ public class Movement_10 : MonoBehaviour
 		Application.LoadLevel("level10");
 	}
 	
-	public void OnTriggerExit(Collider col)
+	public IEnumerator OnTriggerExit(Collider col)
 	{
 
 		// Leaving any of these named surfaces clears Grounded; entering only sets it through
@@ -166,10 +166,19 @@ public class Movement_10 : MonoBehaviour
 
 		if(col.collider.name == "ZoomoutTrigger")
 		{
-			float x = Mathf.SmoothDamp (-27, -48, ref vel.x, 1);
-			Vector3 pos = MainCam.transform.position;
-			pos.x = x;
-			MainCam.transform.position = pos;
+			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
+			// stops there or something else moves it.
+			float x, last;
+			do
+			{
+				last = MainCam.transform.position.x;
+				x = Mathf.SmoothDamp (last, -48, ref vel.x, 1);
+				Vector3 pos = MainCam.transform.position;
+				pos.x = x;
+				MainCam.transform.position = pos;
+				yield return null;
+			}
+			while(x != last && MainCam.transform.position.x == x);
 		}
 	}
 

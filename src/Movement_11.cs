@@ -237,7 +237,7 @@ using System.Collections;
 		
 	}
 	
-	public void OnTriggerExit(Collider col)
+	public IEnumerator OnTriggerExit(Collider col)
 	{
 		if(col.collider.name=="Terrain" || (col.collider.name=="fi_vil_forge_crate_small") || (col.collider.name=="Platform1") || (col.collider.name=="Platform2") || (col.collider.name=="Cube") || (col.collider.name=="ElectricPlate") || (col.collider.name=="ElectricPlate1") || (col.collider.name=="ElectricPlate2"))
 		{
@@ -254,14 +254,20 @@ using System.Collections;
 		}
 		if (col.collider.name == "ZoomoutTrigger")
 		{
-			float buffer;
-			// One SmoothDamp step from -27 towards -48 with a one second smooth time; it runs once
-			// per exit, so the camera moves only part of the way.
-			buffer =  Mathf.SmoothDamp(-27,-48,ref vel.x,1);
-			
-			Vector3 camPos = MainCam.transform.position;
-			camPos.x = buffer;
-			MainCam.transform.position = camPos;
+			float buffer, last;
+			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
+			// stops there or something else moves it.
+			do
+			{
+				last = MainCam.transform.position.x;
+				buffer =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				
+				Vector3 camPos = MainCam.transform.position;
+				camPos.x = buffer;
+				MainCam.transform.position = camPos;
+				yield return null;
+			}
+			while (buffer != last && MainCam.transform.position.x == buffer);
 		}
 			
 	}

@@ -102,7 +102,7 @@ using System.Collections;
 		
 	}
 	
-	public void OnTriggerExit(Collider col)
+	public IEnumerator OnTriggerExit(Collider col)
 	{
 		if(col.collider.name=="Terrain" || (col.collider.name=="fi_vil_forge_crate_small") || (col.collider.name=="Platform1") || (col.collider.name=="Platform2") || (col.collider.name=="Cube") || (col.collider.name=="Crate"))
 		{
@@ -111,13 +111,20 @@ using System.Collections;
 		
 		if (col.collider.name == "ZoomoutTrigger")
 		{
-			float buffer2;
-			// One SmoothDamp step towards -48 per exit; the camera does not finish the move.
-			buffer2 =  Mathf.SmoothDamp(-27,-48,ref vel.x,1);
-			
-			Vector3 camPos = MainCam.transform.position;
-			camPos.x = buffer2;
-			MainCam.transform.position = camPos;
+			float buffer2, last;
+			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
+			// stops there or something else moves it.
+			do
+			{
+				last = MainCam.transform.position.x;
+				buffer2 =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				
+				Vector3 camPos = MainCam.transform.position;
+				camPos.x = buffer2;
+				MainCam.transform.position = camPos;
+				yield return null;
+			}
+			while (buffer2 != last && MainCam.transform.position.x == buffer2);
 		}
 	}
 	

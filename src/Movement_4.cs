@@ -348,7 +348,7 @@ public class Movement_4 : MonoBehaviour
 		}
 	}
 	
-	void OnTriggerExit(Collider col) {
+	IEnumerator OnTriggerExit(Collider col) {
 		if(col.collider.name == "Terrain" || col.collider.name == "Rotator2" || col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube" || col.collider.name == "EmptyCollider")
 			Grounded = false;
 		
@@ -368,12 +368,18 @@ public class Movement_4 : MonoBehaviour
 		}
 		
 		if(col.collider.name == "ZoomoutTrigger"){
-			// SmoothDamp starts from -27 on each call, so one exit moves the camera only a small
-			// step from -27 toward -48, not all the way.
-			float ypos = Mathf.SmoothDamp(-27, -48, ref vel.x, 1);
-			Vector3 newpos = MainCam.transform.position;
-			newpos.x = ypos;
-			MainCam.transform.position = newpos;
+			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
+			// stops there or something else moves it.
+			float ypos, last;
+			do{
+				last = MainCam.transform.position.x;
+				ypos = Mathf.SmoothDamp(last, -48, ref vel.x, 1);
+				Vector3 newpos = MainCam.transform.position;
+				newpos.x = ypos;
+				MainCam.transform.position = newpos;
+				yield return null;
+			}
+			while(ypos != last && MainCam.transform.position.x == ypos);
 		}
 		
 	}

@@ -223,7 +223,7 @@ public class Movement_7 : MonoBehaviour
 		
 	}
 
-	public virtual void  OnTriggerExit ( Collider col  ){
+	public virtual IEnumerator  OnTriggerExit ( Collider col  ){
 		
 		if(col.collider.name == "Terrain"||col.collider.name == "Glass" || col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube" || col.collider.name == "EmptyCollider")
 			Grounded = false;
@@ -234,16 +234,22 @@ public class Movement_7 : MonoBehaviour
 			((GUITexture)ActionTex.GetComponent(typeof(GUITexture))).enabled = false;
 		}
 		
-		// Leaving the zone moves the camera one SmoothDamp step from -27 toward -48, shared with
-		// the velocity used on entry.
+		// Leaving the zone moves the camera by SmoothDamp once a frame, from where it stands toward
+		// -48 with the velocity used on entry, until it stops there or something else moves it.
 		if(col.collider.name == "ZoomoutTrigger")
 		{
 			Vector3 h;
-			
-			h = MainCam.transform.position;
-			h.x = Mathf.SmoothDamp(-27,-48,ref vel.x,1);
-			
-			MainCam.transform.position = h;
+			float last;
+			do
+			{
+				h = MainCam.transform.position;
+				last = h.x;
+				h.x = Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				
+				MainCam.transform.position = h;
+				yield return null;
+			}
+			while(h.x != last && MainCam.transform.position.x == h.x);
 		}
 		
 	}

@@ -227,7 +227,7 @@ public class Movement_8 : MonoBehaviour
 		   }
 
 		}
-	public void OnTriggerExit (Collider col) {
+	public IEnumerator OnTriggerExit (Collider col) {
     
 	  if(col.collider.name == "Terrain" || col.collider.name == "fi_vil_forge_crate_small" || col.collider.name == "fi_vil_forge_stool1" || col.collider.name=="Platform1" || col.collider.name=="Platform2" || col.collider.name=="Cube" || col.collider.name=="EmptyCollider")
 	  {
@@ -240,12 +240,19 @@ public class Movement_8 : MonoBehaviour
 	   }
 	   if(col.collider.name == "ZoomoutTrigger")
 	 {
-		// On exit a single SmoothDamp step is taken from -27 toward -48. It reuses vel.x left by
-		// OnTriggerStay, so the result depends on that speed and the frame time.
-		float posx = Mathf.SmoothDamp(-27,-48, ref vel.x, 1);
-	 	Vector3 from = MainCam.transform.position;
-		from.x = posx;
-		MainCam.transform.position = from;
+		// On exit SmoothDamp moves the camera once a frame from where it stands toward -48, until
+		// it stops there or something else moves it. It starts from vel.x left by OnTriggerStay.
+		float posx, last;
+		do
+		{
+			last = MainCam.transform.position.x;
+			posx = Mathf.SmoothDamp(last,-48, ref vel.x, 1);
+		 	Vector3 from = MainCam.transform.position;
+			from.x = posx;
+			MainCam.transform.position = from;
+			yield return null;
+		}
+		while(posx != last && MainCam.transform.position.x == posx);
 	 }
 	}
 	

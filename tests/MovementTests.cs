@@ -71,7 +71,7 @@ public class MovementTests : SceneTest
 	}
 
 	[Fact]
-	public void ZoomZoneStepsTheCameraAndSceneObjectsGround()
+	public void ZoomZoneStepsTheCameraLeavingItEasesTheCameraOutAndSceneObjectsGround()
 	{
 		var level = Script<Movement>();
 		level.transform.position = new Vector3(10, 0, 0);
@@ -79,6 +79,15 @@ public class MovementTests : SceneTest
 		Enter(level, "ZoomoutTrigger");
 		float speed = 0;
 		Assert.Equal(Mathf.SmoothDamp(10 - 34, -27, ref speed, 1), level.MainCam.transform.position.x, 4);
+		Leave(level, "ZoomoutTrigger");
+		Run(Frame);
+		Stay(level, "ZoomoutTrigger");
+		float inZone = level.MainCam.transform.position.x;
+		Run(Frame);
+		Assert.Equal(inZone, level.MainCam.transform.position.x);
+		Leave(level, "ZoomoutTrigger");
+		Run(10);
+		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
 		Enter(level, level.SceneObjects[2].name);
 		Assert.True(level.Grounded);
 	}
@@ -101,7 +110,7 @@ public class MovementTests : SceneTest
 	}
 
 	[Fact]
-	public void Movement2LeavingTheCrateUngroundsAndTheZoneStepsTheCameraBack()
+	public void Movement2LeavingTheCrateUngroundsAndLeavingTheZoneEasesTheCameraOut()
 	{
 		var level = Script<Movement_2>();
 		level.Grounded = true;
@@ -109,7 +118,7 @@ public class MovementTests : SceneTest
 		Leave(level, "Crate");
 		Assert.False(level.Grounded);
 		Leave(level, "ZoomoutTrigger");
-		float speed = 0;
-		Assert.Equal(Mathf.SmoothDamp(-27, -48, ref speed, 1), level.MainCam.transform.position.x, 4);
+		Run(10);
+		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
 	}
 }
