@@ -307,7 +307,7 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch3" && Input.GetKey(KeyCode.Q)){
 				Holding = false;
-				Switch2.rigidbody.AddForce(Vector3.right, ForceMode.Impulse);
+				Swi3.rigidbody.AddForce(Vector3.right, ForceMode.Impulse);
 		}
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.E)){
