@@ -4,16 +4,19 @@ using System ;
 public class L6_SwitchHit : UnityEngine.MonoBehaviour {
 	public UnityEngine.GameObject Platform ;
 	
+	private bool swinging ;
+	
 	virtual public void Start () {
 	
 	}
 	
 	/// <summary>
-	/// Any object entering starts an endless loop moving the platform up to y 0, then down to -10,
-	/// 0.02 per 0.01 s step.
+	/// The first object entering starts an endless loop moving the platform up to y 0, then down to
+	/// -10, 0.02 per 0.01 s step; later entries leave the platform to it.
 	/// </summary>
 	virtual public System.Collections.IEnumerator OnTriggerEnter ( UnityEngine.Collider col  )  {
-		// Each new entry starts another such coroutine, and all of them move the same platform.
+		if ( swinging ) yield break ;
+		swinging = true ;
 		for ( ; true ; ) {
 			var speed = 0.02f ;
 			while ( ( Platform.transform.position.y ) < ( 0f ) ) {

@@ -55,9 +55,9 @@ public class L9_LandMineTrigger : UnityEngine.MonoBehaviour {
 			|| col.collider.name == "Crate" 
 		) {
 			Staying = false ;
-			// The wait is 60 divided by vSyncCount seconds, so 60 s with vSync 1 and 30 s with
-			// vSync 2.
-			yield return new UnityEngine.WaitForSeconds( ( 1.0f / (float)UnityEngine.QualitySettings.vSyncCount ) * 60 );
+			// The wait is one vSync frame: vSyncCount sixtieths of a second, so the next frame with
+			// vSync off.
+			yield return new UnityEngine.WaitForSeconds( (float)UnityEngine.QualitySettings.vSyncCount / 60 );
 			bomb.transform.position = new UnityEngine.Vector3( 5.4f, 2.0f, -41.9f) ;
 			explo.transform.localScale = new UnityEngine.Vector3 ( 5.8f, 4.0f , 3.5f ) ;
 		}

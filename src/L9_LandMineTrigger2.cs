@@ -67,8 +67,9 @@ public class L9_LandMineTrigger2 : UnityEngine.MonoBehaviour {
 			
 			Staying = false ;
 			
-			// The wait is 60 divided by vSyncCount seconds, so 60 s with vSync 1.
-			yield return new UnityEngine.WaitForSeconds( ( 1.0f / (float)UnityEngine.QualitySettings.vSyncCount ) * 60 );
+			// The wait is one vSync frame: vSyncCount sixtieths of a second, so the next frame with
+			// vSync off.
+			yield return new UnityEngine.WaitForSeconds( (float)UnityEngine.QualitySettings.vSyncCount / 60 );
 			
 			// The gate rises 0.02 per step with that same wait between steps, so one unit takes 50
 			// steps; the bomb moves only once MaxY is reached.
@@ -77,7 +78,7 @@ public class L9_LandMineTrigger2 : UnityEngine.MonoBehaviour {
 				pos.y = ( Gate.transform.position.y ) + ( 0.02f ) ;
 				Gate.transform.position = pos ;
 				
-				yield return new UnityEngine.WaitForSeconds ( ( 1.0f / (float)UnityEngine.QualitySettings.vSyncCount ) * 60 );
+				yield return new UnityEngine.WaitForSeconds ( (float)UnityEngine.QualitySettings.vSyncCount / 60 );
 			}
 			
 			bomb.transform.position = new UnityEngine.Vector3( 5.4f, 2.0f, -42.9f) ;

@@ -21,15 +21,19 @@ public class L9_PedalSwitch5 : UnityEngine.MonoBehaviour {
 	
 	public bool Platform ;
 	
+	private bool stepping ;
+	
 	virtual public void Start () {
 		
 	}
 	
 	/// <summary>
-	/// Each exit starts an endless loop that steps the gate by the set speeds, one step per
-	/// 60/vSyncCount seconds.
+	/// The first exit starts an endless loop that steps the gate by the set speeds, one step per
+	/// vSync frame (vSyncCount sixtieths of a second); later exits leave the gate to it.
 	/// </summary>
 	virtual public System.Collections.IEnumerator OnTriggerExit ( UnityEngine.Collider col  )  {
+		if ( stepping ) yield break ;
+		stepping = true ;
 		while ( true ) {
 			if ( staying ) {
 				if ( !( ( Gate2.transform.position.y ) > ( GateMaxY ) ) ) {
@@ -45,7 +49,7 @@ public class L9_PedalSwitch5 : UnityEngine.MonoBehaviour {
 					Gate2.transform.position = pos ;
 				}
 			}
-			yield return new UnityEngine.WaitForSeconds( ( 1.0f / (float)UnityEngine.QualitySettings.vSyncCount ) * 60 );
+			yield return new UnityEngine.WaitForSeconds( (float)UnityEngine.QualitySettings.vSyncCount / 60 );
 		}
 	}
 	

@@ -67,6 +67,8 @@ public class LevelObjectTests : SceneTest
 		hit.Platform.transform.position = new Vector3(0, -0.1f, 0);
 		Run(Frame);
 		Enter(hit, "Crate");
+		Enter(hit, "Crate");
+		Assert.Equal(-0.08f, hit.Platform.transform.position.y, 4);
 		float highest = float.MinValue, lowest = float.MaxValue;
 		for (int i = 0; i < 600; i++)
 		{
@@ -106,7 +108,7 @@ public class LevelObjectTests : SceneTest
 	}
 
 	[Fact]
-	public void PedalSwitch5MovesTheGateEachFrameAndAfterExitOncePerWait()
+	public void PedalSwitch5MovesTheGateEachFrameAndOneRoutineAfterExitsEachVSyncFrame()
 	{
 		QualitySettings.vSyncCount = 2;
 		var pedal = Script<L9_PedalSwitch5>();
@@ -123,17 +125,18 @@ public class LevelObjectTests : SceneTest
 		pedal.Gate2.transform.position = new Vector3(0, 0, 0);
 		pedal.staying = true;
 		Leave(pedal, "Crate");
+		Leave(pedal, "Crate");
 		Assert.Equal(0.25f, pedal.Gate2.transform.position.y);
-		Run(29.9f);
+		Run(Frame);
 		Assert.Equal(0.25f, pedal.Gate2.transform.position.y);
-		Run(0.2f);
+		Run(Frame);
 		Assert.Equal(0.5f, pedal.Gate2.transform.position.y);
 	}
 
 	[Fact]
-	public void LandMineBlowsAfterTheCrateLeavesButNotTheFootball()
+	public void LandMineBlowsAFrameAfterTheCrateLeavesButNotTheFootball()
 	{
-		QualitySettings.vSyncCount = 2;
+		QualitySettings.vSyncCount = 0;
 		var mine = Script<L9_LandMineTrigger>();
 		mine.SwitchOnY = -1;
 		mine.SwitchOffY = 1;
@@ -146,24 +149,24 @@ public class LevelObjectTests : SceneTest
 		Stay(mine, "Crate");
 		Leave(mine, "Crate");
 		Assert.False(mine.Staying);
-		Run(29.9f);
 		Near(0, 0, 0, mine.bomb.transform.position);
-		Run(0.2f);
+		Run(Frame);
 		Near(5.4f, 2, -41.9f, mine.bomb.transform.position);
 		Near(5.8f, 4, 3.5f, mine.explo.transform.localScale);
 	}
 
 	[Fact]
-	public void LandMine2RaisesTheGateToMaxYBeforeTheBlast()
+	public void LandMine2RaisesTheGateOneStepAFrameToMaxYBeforeTheBlast()
 	{
+		QualitySettings.vSyncCount = 0;
 		var mine = Script<L9_LandMineTrigger2>();
 		mine.MaxY = 0.03f;
 		Run(Frame);
 		Leave(mine, "Girl_anim_edit");
-		Run(120.1f);
+		Run(2 * Frame);
 		Assert.Equal(0.04f, mine.Gate.transform.position.y, 4);
 		Near(0, 0, 0, mine.bomb.transform.position);
-		Run(60);
+		Run(Frame);
 		Near(5.4f, 2, -42.9f, mine.bomb.transform.position);
 		Near(5.8f, 4, 3.5f, mine.explo.transform.localScale);
 	}
