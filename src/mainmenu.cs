@@ -176,7 +176,7 @@ public class mainmenu : MonoBehaviour {
 		
 		}}
 		if(col.collider.name=="Lev3")
-			{	if(PlayerPrefs.GetInt("Level4Completed")==1)
+			{	if(PlayerPrefs.GetInt("Level2Completed")==1)
 				{
 				ActionTex.transform.position=new Vector3(ActionTex.transform.position.x,0.43f,ActionTex.transform.position.z);
 				ActionTex.GetComponent<GUITexture>().enabled=true;
@@ -225,7 +225,7 @@ public class mainmenu : MonoBehaviour {
 		
 		}}
 		if(col.collider.name=="Lev5")
-			{	if(PlayerPrefs.GetInt("Level2Completed")==1)
+			{	if(PlayerPrefs.GetInt("Level4Completed")==1)
 				{
 				ActionTex.transform.position=new Vector3(ActionTex.transform.position.x,0.43f,ActionTex.transform.position.z);
 				ActionTex.GetComponent<GUITexture>().enabled=true;
@@ -389,7 +389,7 @@ public class mainmenu : MonoBehaviour {
 					rigidbody.velocity=new Vector3(rigidbody.velocity.x,4,rigidbody.velocity.z);
 					PlayerPrefs.SetInt("DisableCamera",1);
 					yield return new WaitForSeconds(4);
-					Application.LoadLevel("level12");
+					Application.LoadLevel("level11");
 		
 		}}
 		if(col.collider.name=="Lev12")
@@ -413,7 +413,7 @@ public class mainmenu : MonoBehaviour {
 					rigidbody.velocity=new Vector3(rigidbody.velocity.x,4,rigidbody.velocity.z);
 					PlayerPrefs.SetInt("DisableCamera",1);
 					yield return new WaitForSeconds(4);
-					Application.LoadLevel("level11");
+					Application.LoadLevel("level12");
 		
 		}
 		}

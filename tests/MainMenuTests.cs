@@ -3,18 +3,21 @@ using Xunit;
 
 public class MainMenuTests : SceneTest
 {
-	[Fact]
-	public void DoorWithActionPressedSpawnsOneCycloneAndLoadsItsLevelSixSecondsLater()
+	[Theory]
+	[InlineData("Lev1", "level1")]
+	[InlineData("Lev11", "level11")]
+	[InlineData("Lev12", "level12")]
+	public void DoorWithActionPressedSpawnsOneCycloneAndLoadsItsLevelSixSecondsLater(string door, string level)
 	{
 		var menu = Script<mainmenu>();
 		Run(Frame);
 		menu.ActionPressed = true;
-		Enter(menu, "Lev1");
+		Enter(menu, door);
 		Assert.Equal(1, Count("cyclone(Clone)"));
 		Run(2.1f);
 		Assert.False(menu.GetComponent<CapsuleCollider>().enabled);
 		Assert.Equal(1, PlayerPrefs.GetInt("DisableCamera"));
-		LoadsAfter(3.9f, "level1");
+		LoadsAfter(3.9f, level);
 	}
 
 	[Fact]
@@ -46,19 +49,21 @@ public class MainMenuTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(0, false)]
-	[InlineData(1, true)]
-	public void LockedDoorPromptsOnlyWhenThePreviousLevelIsDoneButStillLoads(int level1Completed, bool prompt)
+	[InlineData(2, 0, false)]
+	[InlineData(2, 1, true)]
+	[InlineData(3, 1, true)]
+	[InlineData(5, 1, true)]
+	public void LockedDoorPromptsOnlyWhenThePreviousLevelIsDoneButStillLoads(int door, int previousCompleted, bool prompt)
 	{
 		var menu = Script<mainmenu>();
 		menu.ActionTex.enabled = false;
 		Run(Frame);
-		PlayerPrefs.SetInt("Level1Completed", level1Completed);
+		PlayerPrefs.SetInt("Level" + (door - 1) + "Completed", previousCompleted);
 		menu.ActionPressed = true;
-		Enter(menu, "Lev2");
+		Enter(menu, "Lev" + door);
 		Assert.Equal(prompt, menu.ActionTex.enabled);
 		Run(6.05f);
-		Loaded("level2");
+		Loaded("level" + door);
 	}
 
 	[Fact]
