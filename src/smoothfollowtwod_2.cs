@@ -47,16 +47,16 @@ public class smoothfollowtwod_2 : MonoBehaviour {
 			zPosition.z = newZ;
 			thisTransform.position = zPosition;
 		} else  {
-			// When the target is still, its rotation picks the side; if neither test holds, z
-			// stays put.
+			// When the target is still, its turn about y, 180 or 0 degrees, picks the side; if
+			// neither test holds, z stays put.
 			if ((target.rigidbody.velocity.z == 0)) {
-				if ((target.transform.rotation.y == 180)) {
+				if ((target.transform.eulerAngles.y == 180)) {
 					float newZ = Mathf.SmoothDamp(thisTransform.position.z, (target.position.z - 6), ref velocity.z, smoothTime);
 					var zPosition = thisTransform.position;
 					zPosition.z = newZ;
 					thisTransform.position = zPosition;
 				} else  {
-					if ((target.transform.rotation.y == 0)) {
+					if ((target.transform.eulerAngles.y == 0)) {
 						float newZ = Mathf.SmoothDamp(thisTransform.position.z, (target.position.z + 5), ref velocity.z, smoothTime);
 						var zPosition = thisTransform.position;
 						zPosition.z = newZ;

@@ -20,7 +20,7 @@ public class CameraAndEffectTests : SceneTest
 	}
 
 	[Fact]
-	public void SmoothFollow2LeadsTheTargetAndTurnsOffOnRequest()
+	public void SmoothFollow2LeadsTheTargetMovingOrTurnedAndTurnsOffOnRequest()
 	{
 		PlayerPrefs.SetInt("DisableCamera", 1);
 		var follow = Script<smoothfollowtwod_2>(Thing("Camera"));
@@ -33,6 +33,10 @@ public class CameraAndEffectTests : SceneTest
 		follow.target.rigidbody.velocity = new Vector3(0, 0, 1);
 		Run(3);
 		Assert.Equal(15, follow.transform.position.z, 1);
+		follow.target.rigidbody.velocity = new Vector3(0, 0, 0);
+		follow.target.rotation = Quaternion.Euler(0, 180, 0);
+		Run(3);
+		Assert.Equal(4, follow.transform.position.z, 1);
 		PlayerPrefs.SetInt("DisableCamera", 1);
 		Run(Frame);
 		Assert.False(follow.enabled);
