@@ -23,17 +23,13 @@ public class L4_SphereCollision : UnityEngine.MonoBehaviour {
 			// After one second for the animation, the trigger is put back at a fixed spot.
 			Rottrigger.transform.position = new UnityEngine.Vector3 ( ( 0.8085333f ), ( -1.695297f ), ( -3.67496f ) ) ;
 			
-			// Rotation is copied, one component set and written back each time, because
-			// transform.rotation is a struct copy.
-			var rotation = Rottrigger.transform.rotation ;
+			// Its angles are copied, set to 90, 0 and 0 degrees and written back once, because
+			// transform.eulerAngles is a struct copy.
+			var rotation = Rottrigger.transform.eulerAngles ;
 			rotation.x = 90 ;
-			Rottrigger.transform.rotation = rotation ;
-			rotation = Rottrigger.transform.rotation ;
 			rotation.y = 0 ;
-			Rottrigger.transform.rotation = rotation ;
-			rotation = Rottrigger.transform.rotation ;
 			rotation.z = 0 ;
-			Rottrigger.transform.rotation = rotation ;
+			Rottrigger.transform.eulerAngles = rotation ;
 
 		}
 		

@@ -51,13 +51,15 @@ public class LevelObjectTests : SceneTest
 	public void SphereOnTriggerTurnsAndResetsTheRotTrigger()
 	{
 		var sphere = Script<L4_SphereCollision>();
+		sphere.Rottrigger.transform.rotation = Quaternion.Euler(10, 20, 30);
 		Run(Frame);
 		Hit(sphere, "Trigger");
 		Assert.True(sphere.Rottrigger.animation.isPlaying);
 		Run(1.05f);
 		Near(0.8085333f, -1.695297f, -3.67496f, sphere.Rottrigger.transform.position);
 		var rotation = sphere.Rottrigger.transform.rotation;
-		Assert.Equal((90f, 0f, 0f), (rotation.x, rotation.y, rotation.z));
+		Near(0.70711f, 0, 0, new Vector3(rotation.x, rotation.y, rotation.z));
+		Assert.Equal(0.70711f, rotation.w, 3);
 	}
 
 	[Fact]
