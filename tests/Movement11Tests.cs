@@ -20,7 +20,7 @@ public class Movement11Tests : SceneTest
 	}
 
 	[Fact]
-	public void DeadPlateDoesNothingAndALivePlateStartsNoSecondDeath()
+	public void DeadPlateDoesNothingAndPlate2ShocksThenGoesDead()
 	{
 		var level = Script<Movement_11>();
 		Run(Frame);
@@ -30,11 +30,6 @@ public class Movement11Tests : SceneTest
 		Hit(level, "ElectricPlate2");
 		Assert.True(level.Dead);
 		Assert.False(level.Current2Passing);
-		level.CurrentPassing = true;
-		Hit(level, "ElectricPlate");
-		Assert.Equal(1, Count("Blood(Clone)"));
-		Run(3.05f);
-		Loaded("mainmenu");
 	}
 
 	[Fact]

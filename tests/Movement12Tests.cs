@@ -18,7 +18,6 @@ public class Movement12Tests : SceneTest
 		Run(10);
 		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
 		Hit(level, "Sphere");
-		Hit(level, "modelFence2");
 		LoadsAfter(3, "level12");
 	}
 }

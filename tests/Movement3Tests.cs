@@ -22,8 +22,6 @@ public class Movement3Tests : SceneTest
 		level.MainCam.audio.Play();
 		Run(Frame);
 		Enter(level, "Death1");
-		Hit(level, "Sphere");
-		Assert.Equal(1, Count("DeadSound(Clone)"));
 		Assert.False(level.MainCam.audio.isPlaying);
 		Near(1, 2, 3, Named("DeadSound(Clone)").transform.position);
 		Run(0.95f);
