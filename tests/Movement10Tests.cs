@@ -52,8 +52,6 @@ public class Movement10Tests : SceneTest
 		Run(4);
 		Assert.True(level.Gate1.animation.IsPlaying("SwitchGate_open"));
 		Assert.True(level.Gate2.animation.IsPlaying("SwitchGate_close"));
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 	}
 }

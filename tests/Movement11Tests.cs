@@ -44,9 +44,7 @@ public class Movement11Tests : SceneTest
 		Leave(level, "ElectricSwitch1");
 		Assert.False(level.ActionTex.enabled);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 		Hit(level, "Terrain", 21);
 		Run(3.05f);
 		Loaded("mainmenu");

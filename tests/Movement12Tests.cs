@@ -14,9 +14,7 @@ public class Movement12Tests : SceneTest
 		Leave(level, "Switch");
 		Assert.False(level.ActionTex.enabled);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 		Hit(level, "Sphere");
 		LoadsAfter(3, "level12");
 	}

@@ -75,8 +75,6 @@ public class Movement4Tests : SceneTest
 		Leave(level, "Switch5");
 		Assert.False(level.Holding);
 		Assert.Equal(-0.5f, level.ActionTex.transform.position.y);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 	}
 }

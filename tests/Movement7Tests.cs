@@ -55,9 +55,7 @@ public class Movement7Tests : SceneTest
 		Stay(level, "Switch2");
 		Assert.True(level.elevator.animation.IsPlaying("L2_LiftUP"));
 		Assert.Equal(30, level.Switch2.transform.position.y);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 		Hit(level, "glass");
 		Run(2.35f);
 		Loaded(9);

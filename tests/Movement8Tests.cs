@@ -36,8 +36,6 @@ public class Movement8Tests : SceneTest
 		Stay(level, "ZoomoutTrigger");
 		float speed = 0;
 		Assert.Equal(Mathf.SmoothDamp(10 - 34, -27, ref speed, 1), level.MainCam.transform.position.x, 4);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 	}
 }

@@ -85,9 +85,7 @@ public class MovementTests : SceneTest
 		float inZone = level.MainCam.transform.position.x;
 		Run(Frame);
 		Assert.Equal(inZone, level.MainCam.transform.position.x);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 		Enter(level, level.SceneObjects[2].name);
 		Assert.True(level.Grounded);
 	}
@@ -117,8 +115,6 @@ public class MovementTests : SceneTest
 		Run(Frame);
 		Leave(level, "Crate");
 		Assert.False(level.Grounded);
-		Leave(level, "ZoomoutTrigger");
-		Run(10);
-		Assert.Equal(-48, level.MainCam.transform.position.x, 3);
+		LeavingTheZoneZoomsOut(level, level.MainCam);
 	}
 }

@@ -90,6 +90,14 @@ public abstract class SceneTest
 		Loaded(level);
 	}
 
+	/// <summary>Leaving the zoom-out zone eases the camera all the way to x -48 within ten seconds.</summary>
+	protected static void LeavingTheZoneZoomsOut(Component level, GameObject camera)
+	{
+		Leave(level, "ZoomoutTrigger");
+		Run(10);
+		Assert.Equal(-48, camera.transform.position.x, 3);
+	}
+
 	protected static void Near(float x, float y, float z, Vector3 actual)
 	{
 		Assert.Equal(x, actual.x, 3);
