@@ -34,7 +34,6 @@ public class PauseMenu : MonoBehaviour
 	
 	public void Update()
 	{
-		bool trueValue = true;
 		// Every touch is tested against every button, but against one sound face only, and only
 		// TouchPhase.Began counts, so a held finger fires once.
 		if(Input.touchCount > 0)
@@ -50,33 +49,30 @@ public class PauseMenu : MonoBehaviour
 						// Resume sets it back to 1.
 						Time.timeScale = 0;
 						GamePaused = true;
-						float yx = -0.5f;
-						Vector3 vel = PauseTex.transform.position;
-						vel.y = yx;
+						Vector3 pausePos = PauseTex.transform.position;
+						pausePos.y = -0.5f;
 						// The pause button hides while paused and returns to y 0.92 on resume.
-						PauseTex.transform.position = vel;
+						PauseTex.transform.position = pausePos;
 						ShowMenu();
 					}
 				}
 				if(ResumeTex.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
 						Time.timeScale = 1;
 						GamePaused = false;
-						float posy = -0.5f;
-						Vector3 vel1 = transform.position;
-						vel1.y = posy;
-						transform.position = vel1;
-						float ypos = 0.9200001f;
-						Vector3 vel2 = PauseTex.transform.position;
-						vel2.y = ypos;
-						PauseTex.transform.position = vel2;
+						Vector3 menuPos = transform.position;
+						menuPos.y = -0.5f;
+						transform.position = menuPos;
+						Vector3 pausePos = PauseTex.transform.position;
+						pausePos.y = 0.9200001f;
+						PauseTex.transform.position = pausePos;
 					}
 				}
 				if(RestartTex.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
 						// Time.timeScale is set back to 1 before loading, because it carries over
 						// to the next scene.
@@ -89,7 +85,7 @@ public class PauseMenu : MonoBehaviour
 				}
 				if(MenuInv.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
 						Time.timeScale = 1;
 						Application.LoadLevel("mainmenu");
@@ -97,7 +93,7 @@ public class PauseMenu : MonoBehaviour
 				}
 				if(MenuInv.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
 						Time.timeScale = 1;
 						Application.LoadLevel("mainmenu");
@@ -105,7 +101,7 @@ public class PauseMenu : MonoBehaviour
 				}
 				if(Exit.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
 						Time.timeScale = 1;
 						Application.LoadLevel("mainmenu");
@@ -113,30 +109,26 @@ public class PauseMenu : MonoBehaviour
 				}
 				if(SoundOff.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
-						float yval = 0.4299998f;
-						Vector3 vel3 = SoundOn.transform.position;
-						vel3.y = yval;
-						SoundOn.transform.position = vel3;
-						float ypos1 = -0.5f;
-						Vector3 vel4 = SoundOff.transform.position;
-						vel4.y = ypos1;
-						SoundOff.transform.position = vel4;
+						Vector3 soundOnPos = SoundOn.transform.position;
+						soundOnPos.y = 0.4299998f;
+						SoundOn.transform.position = soundOnPos;
+						Vector3 soundOffPos = SoundOff.transform.position;
+						soundOffPos.y = -0.5f;
+						SoundOff.transform.position = soundOffPos;
 					}
 				}
 				else if(SoundOn.HitTest(Input.GetTouch(i).position))
 				{
-					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == trueValue)
+					if(Input.GetTouch(i).phase == TouchPhase.Began && GamePaused == true)
 					{
-						float yval1 = 0.4299998f;
-						Vector3 vel5 = SoundOff.transform.position;
-						vel5.y = yval1;
-						SoundOff.transform.position = vel5;
-						float ypos2 = -0.5f;
-						Vector3 vel6 = SoundOn.transform.position;
-						vel6.y = ypos2;
-						SoundOn.transform.position = vel6;
+						Vector3 soundOffPos = SoundOff.transform.position;
+						soundOffPos.y = 0.4299998f;
+						SoundOff.transform.position = soundOffPos;
+						Vector3 soundOnPos = SoundOn.transform.position;
+						soundOnPos.y = -0.5f;
+						SoundOn.transform.position = soundOnPos;
 						
 					
 					}
