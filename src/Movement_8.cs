@@ -104,7 +104,6 @@ public class Movement_8 : MonoBehaviour
 	/// made during a wait skip the branch.
 	/// </summary>
 	public IEnumerator OnTriggerStay (Collider col) {
-		bool trueValue = true;
 		  
 		  if(col.collider.name == "ZoomoutTrigger")
 		  {
@@ -128,7 +127,7 @@ public class Movement_8 : MonoBehaviour
 		   }
 		   // ActionPressed is cleared only inside a switch branch, so a press stays armed until a
 		   // switch is used.
-		   if(ActionPressed == trueValue)
+		   if(ActionPressed == true)
 		   {
 		   		if(col.collider.name == "Switch1")
 		   		{
@@ -149,10 +148,9 @@ public class Movement_8 : MonoBehaviour
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
 		   				// Only y changes; x and z of the switch are kept.
-		   				Vector3 yval = Swithch1.transform.position;
-		   				float posy = 8.1f;
-		   				yval.y = posy;
-		   				Swithch1.transform.position = yval;
+		   				Vector3 pressedPos = Swithch1.transform.position;
+		   				pressedPos.y = 8.1f;
+		   				Swithch1.transform.position = pressedPos;
 		   				ActionPressed = false;
 		   			}
 		   		}
@@ -172,17 +170,15 @@ public class Movement_8 : MonoBehaviour
 		   				Gate2.animation.Play("SwitchGate_open");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval2 = Switch3.transform.position;
-		   				float posy1 = 8.1f;
-		   				yval2.y = posy1;
-		   				Switch3.transform.position = yval2;
+		   				Vector3 pressedPos = Switch3.transform.position;
+		   				pressedPos.y = 8.1f;
+		   				Switch3.transform.position = pressedPos;
 		   				ActionPressed = false;
 		   				yield return new WaitForSeconds(4);
 		   				Switch3Clicked = false;
-		   				Vector3 yval3 = Switch3.transform.position;
-		   				float posy2 = 9.1f;
-		   				yval3.y = posy2;
-		   				Switch3.transform.position = yval3;
+		   				Vector3 releasedPos = Switch3.transform.position;
+		   				releasedPos.y = 9.1f;
+		   				Switch3.transform.position = releasedPos;
 		   				Gate1.animation.Play("SwitchGate_open");
 		   				Gate2.animation.Play("SwitchGate_close");
 		   			}
@@ -200,13 +196,12 @@ public class Movement_8 : MonoBehaviour
 		   				elevator.animation.Play("L2_LiftUP");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval4 = Switch2.transform.position;
-		   				int posy = 30;
-		   				yval4.y = posy;
-		   				Switch2.transform.position = yval4;
+		   				Vector3 upPos = Switch2.transform.position;
+		   				upPos.y = 30;
+		   				Switch2.transform.position = upPos;
 		   				ActionPressed = false;
 		   			}
-		   			else if(Switch2Clicked == trueValue)
+		   			else if(Switch2Clicked == true)
 		   			{
 		   				
 		   				Switch2Clicked = false;
@@ -217,10 +212,9 @@ public class Movement_8 : MonoBehaviour
 		   				elevator.animation.Play("L2_LiftDown");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval5 = Switch2.transform.position;
-		   				int posy1 = 12;
-		   				yval5.y = posy1;
-		   				Switch2.transform.position = yval5;
+		   				Vector3 downPos = Switch2.transform.position;
+		   				downPos.y = 12;
+		   				Switch2.transform.position = downPos;
 		   				ActionPressed = false;
 		   			}
 		   		}
@@ -258,10 +252,9 @@ public class Movement_8 : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		bool trueValue = true;
 		// The font follows screen width, for example 800 px wide gives size 40.
 		Style.fontSize = Screen.width/20;
-		if(InitialText == trueValue)
+		if(InitialText == true)
 		{
 		// The label takes the centre half of the width. At 800x480 the rect is x 200, y 60, 400 by
 		// 240.

@@ -141,16 +141,13 @@ public class Movement_9 : MonoBehaviour
 		
 	}
 	public IEnumerator OnTriggerStay (Collider col) {
-		bool trueValue = true;
 		  if(col.collider.name == "ZoomoutTrigger")
 		  {
 			// Inside the trigger the camera snaps to x -40, and on exit it goes to -30.85653; no
 			// smoothing is used.
-			int posx = -40;
-			// This local hides the field vel, so the field is left untouched.
-			Vector3 vel =MainCam.transform.position;
-			vel.x = posx;
-			MainCam.transform.position = vel;
+			Vector3 camPos = MainCam.transform.position;
+			camPos.x = -40;
+			MainCam.transform.position = camPos;
 		  }
 		   // Here "Crate" counts as ground, and OnTriggerExit must keep the same list.
 		   if(col.collider.name == "Terrain" || col.collider.name == "fi_vil_forge_stool1" || col.collider.name=="Platform1" || col.collider.name=="Platform2" || col.collider.name=="Cube" || col.collider.name=="Crate") 
@@ -164,7 +161,7 @@ public class Movement_9 : MonoBehaviour
 		   		// OnTriggerExit.
 		   		Holding = true;
 		   }
-		   if(ActionPressed == trueValue)
+		   if(ActionPressed == true)
 		   {
 		   		if(col.collider.name == "Switch1")
 		   		{
@@ -180,10 +177,9 @@ public class Movement_9 : MonoBehaviour
 		   				Gate2.animation.Play("SwitchGate_close");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval = Swithch1.transform.position;
-		   				float posy = 8.1f;
-		   				yval.y = posy;
-		   				Swithch1.transform.position = yval;
+		   				Vector3 pressedPos = Swithch1.transform.position;
+		   				pressedPos.y = 8.1f;
+		   				Swithch1.transform.position = pressedPos;
 		   				ActionPressed = false;
 		   			}
 		   		}
@@ -203,17 +199,15 @@ public class Movement_9 : MonoBehaviour
 		   				Gate2.animation.Play("SwitchGate_open");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval2 = Switch3.transform.position;
-		   				float posy1 = 8.1f;
-		   				yval2.y = posy1;
-		   				Switch3.transform.position = yval2;
+		   				Vector3 pressedPos = Switch3.transform.position;
+		   				pressedPos.y = 8.1f;
+		   				Switch3.transform.position = pressedPos;
 		   				ActionPressed = false;
 		   				yield return new WaitForSeconds(4);
 		   				Switch3Clicked = false;
-		   				Vector3 yval3 = Switch3.transform.position;
-		   				float posy2 = 9.1f;
-		   				yval3.y = posy2;
-		   				Switch3.transform.position = yval3;
+		   				Vector3 releasedPos = Switch3.transform.position;
+		   				releasedPos.y = 9.1f;
+		   				Switch3.transform.position = releasedPos;
 		   				Gate1.animation.Play("SwitchGate_open");
 		   				Gate2.animation.Play("SwitchGate_close");
 		   			}
@@ -231,13 +225,12 @@ public class Movement_9 : MonoBehaviour
 		   				elevator.animation.Play("L2_LiftUP");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval4 = Switch2.transform.position;
-		   				int posy = 30;
-		   				yval4.y = posy;
-		   				Switch2.transform.position = yval4;
+		   				Vector3 upPos = Switch2.transform.position;
+		   				upPos.y = 30;
+		   				Switch2.transform.position = upPos;
 		   				ActionPressed = false;
 		   			}
-		   			else if(Switch2Clicked == trueValue)
+		   			else if(Switch2Clicked == true)
 		   			{
 		   				
 		   				Switch2Clicked = false;
@@ -248,10 +241,9 @@ public class Movement_9 : MonoBehaviour
 		   				elevator.animation.Play("L2_LiftDown");
 		   				animation.Play("Idle");
 		   				LevelEnded = false;
-		   				Vector3 yval5 = Switch2.transform.position;
-		   				int posy1 = 12;
-		   				yval5.y = posy1;
-		   				Switch2.transform.position = yval5;
+		   				Vector3 downPos = Switch2.transform.position;
+		   				downPos.y = 12;
+		   				Switch2.transform.position = downPos;
 		   				ActionPressed = false;
 		   			}
 		   		}
@@ -272,10 +264,9 @@ public class Movement_9 : MonoBehaviour
 	   }
 	   if(col.collider.name == "ZoomoutTrigger")
 	 {
-		float posx = -30.85653f;
-		Vector3 vel =MainCam.transform.position;
-		vel.x = posx;
-		MainCam.transform.position = vel;
+		Vector3 camPos = MainCam.transform.position;
+		camPos.x = -30.85653f;
+		MainCam.transform.position = camPos;
 	 }
 	}
 	
