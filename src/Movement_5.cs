@@ -103,7 +103,7 @@ public class Movement_5 : MonoBehaviour
 		// Plays the camera's clip from 2.5 s for about 0.3 s, a short slice, before it is stopped.
 		MainCam.audio.time = 2.5f;
 		MainCam.audio.Play();
-		yield return new WaitForSeconds((float) 0.3);
+		yield return new WaitForSeconds(0.3f);
 		MainCam.audio.Stop();
 		yield return new WaitForSeconds(1);
 		// Reloading the current scene restarts the level; checkpoint keys persist in PlayerPrefs,
@@ -143,16 +143,15 @@ public class Movement_5 : MonoBehaviour
 					LevelEnded = true;
 					animation.Play("Idle");
 					animation.CrossFade("boy_action",1,PlayMode.StopAll);
-					yield return new WaitForSeconds((float) 1);
+					yield return new WaitForSeconds(1);
 					Gate1.animation.Stop("Gate1In");
 					Gate1.animation.Play("Gate1Out");
 					animation.Play("Idle");
 					LevelEnded = false;
 					// Raises the switch to y = 13.6 (13.1 + 0.5) to show it as pressed.
-					var i = ( 13.1 + 0.5 );
-					var j = Switch1.transform.position;
-					j.y = ((float) i);
-					Switch1.transform.position = j;
+					var pressedPos = Switch1.transform.position;
+					pressedPos.y = 13.1f + 0.5f;
+					Switch1.transform.position = pressedPos;
 					ActionPressed = false;
 				}
 			}

@@ -73,11 +73,11 @@ public class Movement_6 : MonoBehaviour
 		// stays there.
 		if(col.collider.name == "ZoomoutTrigger")
 		{
-			Vector3  h;
+			Vector3  camPos;
 			
-			h = MainCam.transform.position;
-			h.x = -44;
-			MainCam.transform.position = h;
+			camPos = MainCam.transform.position;
+			camPos.x = -44;
+			MainCam.transform.position = camPos;
 			}
 		if(col.collider.name == "Terrain"||col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube"||col.collider.name == "EmptyCollider")
 			Grounded = true;

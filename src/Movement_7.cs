@@ -122,9 +122,8 @@ public class Movement_7 : MonoBehaviour
 			// units left of the player.
 			var camX = Mathf.SmoothDamp(transform.position.x-34,-27,ref vel.x,1);
 			var camPos = MainCam.transform.position;
-			var newCamPos = camPos;
-			newCamPos.x = camX;
-			MainCam.transform.position = newCamPos;
+			camPos.x = camX;
+			MainCam.transform.position = camPos;
 		}
 		
 		if(col.collider.name == "Terrain"||col.collider.name == "Glass" || col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube" || col.collider.name == "EmptyCollider")
@@ -151,10 +150,9 @@ public class Movement_7 : MonoBehaviour
 					Gate2.animation.Play("SwitchGate_close");
 					animation.Play("Idle");
 					LevelEnded = false;
-					var i = (8.1);
-					var j = Swithch1.transform.position;
-					j.y = ((float) i);
-					Swithch1.transform.position = j;
+					var pressedPos = Swithch1.transform.position;
+					pressedPos.y = 8.1f;
+					Swithch1.transform.position = pressedPos;
 					ActionPressed = false;
 				}
 			} else if (col.collider.name == "Switch3") {
@@ -170,18 +168,16 @@ public class Movement_7 : MonoBehaviour
 					Gate2.animation.Play("SwitchGate_open");
 					animation.Play("Idle");
 					LevelEnded = false;
-					var pressedY = (8.1);
 					var pressedPos = Switch3.transform.position;
-					pressedPos.y = ((float) pressedY);
+					pressedPos.y = 8.1f;
 					Switch3.transform.position = pressedPos;
 					ActionPressed = false;
 					// During this wait Switch3Clicked blocks a second press that would restart the
 					// timer.
 					yield return new WaitForSeconds(4);
 					Switch3Clicked = false;
-					var releasedY = (9.1);
 					var releasedPos = Switch3.transform.position;
-					releasedPos.y = ((float) releasedY);
+					releasedPos.y = 9.1f;
 					Switch3.transform.position = releasedPos;
 					Gate1.animation.Play("SwitchGate_open");
 					Gate2.animation.Play("SwitchGate_close");
@@ -198,9 +194,8 @@ public class Movement_7 : MonoBehaviour
 					elevator.animation.Play("L2_LiftUP");
 					animation.Play("Idle");
 					LevelEnded = false;
-					var liftUpY = (30);
 					var upPos = Switch2.transform.position;
-					upPos.y = ((float) liftUpY);
+					upPos.y = 30;
 					Switch2.transform.position = upPos;
 					ActionPressed = false;
 				} else if (Switch2Clicked == true) {
@@ -212,9 +207,8 @@ public class Movement_7 : MonoBehaviour
 					elevator.animation.Play("L2_LiftDown");
 					animation.Play("Idle");
 					LevelEnded = false;
-					var liftDownY = (12);
 					var downPos = Switch2.transform.position;
-					downPos.y = ((float) liftDownY);
+					downPos.y = 12;
 					Switch2.transform.position = downPos;
 					ActionPressed = false;
 				}
@@ -238,18 +232,18 @@ public class Movement_7 : MonoBehaviour
 		// -48 with the velocity used on entry, until it stops there or something else moves it.
 		if(col.collider.name == "ZoomoutTrigger")
 		{
-			Vector3 h;
+			Vector3 camPos;
 			float last;
 			do
 			{
-				h = MainCam.transform.position;
-				last = h.x;
-				h.x = Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				camPos = MainCam.transform.position;
+				last = camPos.x;
+				camPos.x = Mathf.SmoothDamp(last,-48,ref vel.x,1);
 				
-				MainCam.transform.position = h;
+				MainCam.transform.position = camPos;
 				yield return null;
 			}
-			while(h.x != last && MainCam.transform.position.x == h.x);
+			while(camPos.x != last && MainCam.transform.position.x == camPos.x);
 		}
 		
 	}
