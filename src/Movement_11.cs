@@ -109,12 +109,9 @@ using System.Collections;
 	{
 		// Each plate only kills while its own Passing flag is true; touching an unpowered plate
 		// does nothing.
-		bool yn = true;
-		
-		
 		if(col.collider.name == "ElectricPlate")
 		{
-			if(CurrentPassing == yn)
+			if(CurrentPassing == true)
 			{
 				LevelEnded = true;
 				animation.Play("BoyDie");
@@ -137,7 +134,7 @@ using System.Collections;
 		}
 		if(col.collider.name == "ElectricPlate1")
 		{
-			if(Current1Passing == yn)
+			if(Current1Passing == true)
 			{
 				LevelEnded = true;
 				animation.Play("BoyDie");
@@ -155,7 +152,7 @@ using System.Collections;
 		}
 		if(col.collider.name == "ElectricPlate2")
 		{
-			if(Current2Passing == yn)
+			if(Current2Passing == true)
 			{
 				LevelEnded = true;
 				animation.Play("BoyDie");
@@ -254,20 +251,20 @@ using System.Collections;
 		}
 		if (col.collider.name == "ZoomoutTrigger")
 		{
-			float buffer, last;
+			float camX, last;
 			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
 			// stops there or something else moves it.
 			do
 			{
 				last = MainCam.transform.position.x;
-				buffer =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				camX =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
 				
 				Vector3 camPos = MainCam.transform.position;
-				camPos.x = buffer;
+				camPos.x = camX;
 				MainCam.transform.position = camPos;
 				yield return null;
 			}
-			while (buffer != last && MainCam.transform.position.x == buffer);
+			while (camX != last && MainCam.transform.position.x == camX);
 		}
 			
 	}

@@ -124,20 +124,20 @@ using System.Collections;
 		
 		if (col.collider.name == "ZoomoutTrigger")
 		{
-			float buffer, last;
+			float camX, last;
 			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
 			// stops there or something else moves it.
 			do
 			{
 				last = MainCam.transform.position.x;
-				buffer =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
+				camX =  Mathf.SmoothDamp(last,-48,ref vel.x,1);
 				
 				Vector3 camPos = MainCam.transform.position;
-				camPos.x = buffer;
+				camPos.x = camX;
 				MainCam.transform.position = camPos;
 				yield return null;
 			}
-			while (buffer != last && MainCam.transform.position.x == buffer);
+			while (camX != last && MainCam.transform.position.x == camX);
 		}
 		
 			

@@ -160,9 +160,8 @@ public class Movement_4 : MonoBehaviour
 		
 		else if(col.name == "Switch1" || col.name == "Switch2" || col.name == "Switch3" || col.name == "Switch4" || col.name == "Switch5"){
 			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
-			float ypos = 21.49551f;
 			Vector3 newpos = ActionTex.transform.position;
-			newpos.y = ypos;
+			newpos.y = 21.49551f;
 			ActionTex.transform.position = newpos;
 		}
 		
@@ -361,36 +360,33 @@ public class Movement_4 : MonoBehaviour
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3" || col.collider.name == "Switch4" || col.collider.name == "Switch5"){
 			Holding = false;
 			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
-			float ypos = -0.5f;
 			Vector3 newpos = ActionTex.transform.position;
-			newpos.y = ypos;
+			newpos.y = -0.5f;
 			ActionTex.transform.position = newpos;
 		}
 		
 		if(col.collider.name == "ZoomoutTrigger"){
 			// Once a frame SmoothDamp moves the camera from where it stands toward -48, until it
 			// stops there or something else moves it.
-			float ypos, last;
+			float camX, last;
 			do{
 				last = MainCam.transform.position.x;
-				ypos = Mathf.SmoothDamp(last, -48, ref vel.x, 1);
+				camX = Mathf.SmoothDamp(last, -48, ref vel.x, 1);
 				Vector3 newpos = MainCam.transform.position;
-				newpos.x = ypos;
+				newpos.x = camX;
 				MainCam.transform.position = newpos;
 				yield return null;
 			}
-			while(ypos != last && MainCam.transform.position.x == ypos);
+			while(camX != last && MainCam.transform.position.x == camX);
 		}
 		
 	}
 	
 	void OnGUI(){
-		bool showHint = true;
 		LifeStyle.fontSize = Screen.width/20;
 		Hint.fontSize = Screen.width/20;
 		
-		// showHint is always true, so this reads as BalancerHint being set.
-		if(BalancerHint == showHint)
+		if(BalancerHint == true)
 		GUI.Label(new Rect(Screen.width/4, Screen.height/8,Screen.width/2,Screen.height/2),"Switch to balance",Hint);
 	}
 }
