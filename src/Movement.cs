@@ -64,7 +64,7 @@ public class Movement : MonoBehaviour
 		// Holding is set when a switch prompt appears but is never cleared in this class.
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;	
+			ActionTex.GetComponent<GUITexture>().enabled = true;	
 			Holding = true;
 		}
 		// The switch runs only if ActionPressed is already true when a trigger callback fires;
@@ -206,7 +206,7 @@ public class Movement : MonoBehaviour
 
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 			Holding = true;
 		}
 		if(ActionPressed == true && col.collider.name == "Switch1")
@@ -311,7 +311,7 @@ public class Movement : MonoBehaviour
 
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
+			ActionTex.GetComponent<GUITexture>().enabled = false;
 		}
 		yield break;
 	}

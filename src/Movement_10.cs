@@ -36,11 +36,11 @@ public class Movement_10 : MonoBehaviour
 		transform.position = CheckPoint1.transform.position;
 		else if(PlayerPrefs.GetInt("CheckPoint2") == 1)
 		transform.position = CheckPoint2.transform.position;
-		(Intro.gameObject.GetComponent(typeof(GUIText)) as GUIText).enabled = true;
-		(Intro.gameObject.GetComponent(typeof(GUIText)) as GUIText).fontSize = Screen.width/20;
+		Intro.GetComponent<GUIText>().enabled = true;
+		Intro.GetComponent<GUIText>().fontSize = Screen.width/20;
 		// The intro text stays visible for five seconds after the level loads.
 		yield return new WaitForSeconds(5);
-		(Intro.gameObject.GetComponent(typeof(GUIText)) as GUIText).enabled = false;
+		Intro.GetComponent<GUIText>().enabled = false;
 	}
 	public void OnCollisionEnter(Collision col)
 	{
@@ -77,7 +77,7 @@ public class Movement_10 : MonoBehaviour
 
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;	
+			ActionTex.GetComponent<GUITexture>().enabled = true;	
 		}
 		// Only Switch1 and Switch3 respond here; Switch2 has no branch in this class.
 		if(ActionPressed == true && col.collider.name == "Switch1")
@@ -161,7 +161,7 @@ public class Movement_10 : MonoBehaviour
 		}
 
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
+			ActionTex.GetComponent<GUITexture>().enabled = false;
 
 
 		if(col.collider.name == "ZoomoutTrigger")

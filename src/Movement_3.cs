@@ -174,7 +174,7 @@ public class Movement_3 : MonoBehaviour
 		}
 		
 		else if(col.name == "Switch1" || col.name == "Switch2" || col.name == "Switch3" || col.name == "Switch4" || col.name == "Switch5" || col.name == "Switch6"){
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 			float ypos = 21.49551f;
 			npos = ActionTex.transform.position;
 			npos.y = ypos;
@@ -408,7 +408,7 @@ public class Movement_3 : MonoBehaviour
 		// Leaving a switch hides the action texture and parks it at y = -0.5.
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3" || col.collider.name == "Switch4" || col.collider.name == "Switch5" || col.collider.name == "Switch6"){
 			Holding = false;
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = false;
+			ActionTex.GetComponent<GUITexture>().enabled = false;
 			float ypos = -0.5f;
 			Vector3 newpos = ActionTex.transform.position;
 			newpos.y = ypos;

@@ -159,7 +159,7 @@ public class Movement_4 : MonoBehaviour
 			Grounded = true;
 		
 		else if(col.name == "Switch1" || col.name == "Switch2" || col.name == "Switch3" || col.name == "Switch4" || col.name == "Switch5"){
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 			Vector3 newpos = ActionTex.transform.position;
 			newpos.y = 21.49551f;
 			ActionTex.transform.position = newpos;
@@ -359,7 +359,7 @@ public class Movement_4 : MonoBehaviour
 		
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3" || col.collider.name == "Switch4" || col.collider.name == "Switch5"){
 			Holding = false;
-			(ActionTex.GetComponent(typeof(GUITexture)) as GUITexture).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 			Vector3 newpos = ActionTex.transform.position;
 			newpos.y = -0.5f;
 			ActionTex.transform.position = newpos;

@@ -125,7 +125,7 @@ public class Movement_5 : MonoBehaviour
 		}
 		if (col.collider.name == "Switch") {
 			Holding = true;
-			((GUITexture)ActionTex.GetComponent(typeof(GUITexture))).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 		}
 		if(col.collider.name == "Terrain"||col.collider.name == "Glass" || col.collider.name == "Platform1" || col.collider.name == "Platform2" || col.collider.name == "Cube" || col.collider.name == "EmptyCollider")
 			Grounded = true;

@@ -132,7 +132,7 @@ public class Movement_7 : MonoBehaviour
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
 			Holding = true;
-			((GUITexture)ActionTex.GetComponent(typeof(GUITexture))).enabled = true;
+			ActionTex.GetComponent<GUITexture>().enabled = true;
 		}
 		// ActionPressed is only cleared once a switch is acted on, so a press away from any switch
 		// stays pending.
@@ -225,7 +225,7 @@ public class Movement_7 : MonoBehaviour
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3")
 		{
 			Holding = false;
-			((GUITexture)ActionTex.GetComponent(typeof(GUITexture))).enabled = false;
+			ActionTex.GetComponent<GUITexture>().enabled = false;
 		}
 		
 		// Leaving the zone moves the camera by SmoothDamp once a frame, from where it stands toward

@@ -15,7 +15,7 @@ public class smoothfollowtwod_2 : MonoBehaviour {
     public virtual void Start () {
 	this.thisTransform = this.transform;
 	this.StartTime = Time.time;
-	(((Behaviour)(smoothfollowtwod_2)this.GetComponent(typeof(smoothfollowtwod_2)))).enabled = true;
+	this.GetComponent<smoothfollowtwod_2>().enabled = true;
 	// Clears the shared flag so a value left from an earlier run cannot switch the camera off at
 	// once.
 	PlayerPrefs.SetInt("DisableCamera", 0);
@@ -26,7 +26,7 @@ public class smoothfollowtwod_2 : MonoBehaviour {
 	// runs.
 	if (PlayerPrefs.GetInt("DisableCamera") == 1) {
 		PlayerPrefs.SetInt("DisableCamera", 0);
-		(((Behaviour)(smoothfollowtwod_2)this.GetComponent(typeof(smoothfollowtwod_2)))).enabled = false;
+		this.GetComponent<smoothfollowtwod_2>().enabled = false;
 	}
 	// For the first 3 seconds after Start, the target's z velocity is forced to -1 every frame.
 	if (!((Time.time - StartTime) >= 3)) {
