@@ -233,30 +233,17 @@ public class Movement_3 : MonoBehaviour
 	IEnumerator OnTriggerStay( Collider col)
 	{
 		Vector3 npos;
-		float cpos;
-		float gpos;
-		float fpos;
-		float hpos;
-		float dpos;
-		float epos;
-		float apos;
-		float bpos;
-		float spos;
 		
 		if(col.name == "Switch1" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			dpos = 21.33541f;
 			npos = ActionTex.transform.position;
-			npos.y = dpos;
+			npos.y = 21.33541f;
 			ActionTex.transform.position = npos;
-			dpos = 0.2f;
-			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, dpos, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, dpos, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, dpos, ref switch1ScaleVel.z,2));
-			dpos = -0.046f;
-			Swi1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Swi1.transform.localPosition.x, dpos, ref swi1PositionVel.x,2),Mathf.SmoothDamp(Swi1.transform.localPosition.y, dpos, ref swi1PositionVel.y,2),Mathf.SmoothDamp(Swi1.transform.localPosition.z, dpos, ref swi1PositionVel.z,2));
-			dpos = -12.45201f;
+			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, 0.2f, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, 0.2f, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, 0.2f, ref switch1ScaleVel.z,2));
+			Swi1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Swi1.transform.localPosition.x, -0.046f, ref swi1PositionVel.x,2),Mathf.SmoothDamp(Swi1.transform.localPosition.y, -0.046f, ref swi1PositionVel.y,2),Mathf.SmoothDamp(Swi1.transform.localPosition.z, -0.046f, ref swi1PositionVel.z,2));
 			// A smooth time of 15 makes the platform creep; it moves only while E is held inside
 			// Switch1.
-			MovingPtfm.transform.position = new Vector3(Mathf.SmoothDamp(MovingPtfm.transform.position.x, dpos, ref movingPtfmPositionVel.x,15),Mathf.SmoothDamp(MovingPtfm.transform.position.y, dpos, ref movingPtfmPositionVel.y,15),Mathf.SmoothDamp(MovingPtfm.transform.position.z, dpos, ref movingPtfmPositionVel.z,15));
+			MovingPtfm.transform.position = new Vector3(Mathf.SmoothDamp(MovingPtfm.transform.position.x, -12.45201f, ref movingPtfmPositionVel.x,15),Mathf.SmoothDamp(MovingPtfm.transform.position.y, -12.45201f, ref movingPtfmPositionVel.y,15),Mathf.SmoothDamp(MovingPtfm.transform.position.z, -12.45201f, ref movingPtfmPositionVel.z,15));
 		}
 		
 		else if(col.name == "Switch1" && Input.GetKey(KeyCode.Q)){
@@ -266,12 +253,10 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch2" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			spos = 21.35009f;
 			npos = ActionTex.transform.position;
-			npos.y = spos;
+			npos.y = 21.35009f;
 			ActionTex.transform.position = npos;
-			spos = -0.1169944f;
-			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, spos, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, spos, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, spos, ref switch2ScaleVel.z,2));
+			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, -0.1169944f, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, -0.1169944f, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, -0.1169944f, ref switch2ScaleVel.z,2));
 			Sphere1.rigidbody.constraints = RigidbodyConstraints.None;
 		}
 		
@@ -282,26 +267,18 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch3" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			bpos = 21.33541f;
 			npos = ActionTex.transform.position;
-			npos.y = bpos;
+			npos.y = 21.33541f;
 			ActionTex.transform.position = npos;
-			epos = 0.001516875f;
-			apos = 4.652785e-05f;
 			
-			spos = -0.1169945f;
-			Swi3.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi3.transform.localScale.x, spos, ref swi3ScaleVel.x,2),Mathf.SmoothDamp(Swi3.transform.localScale.y, spos, ref swi3ScaleVel.y,2),Mathf.SmoothDamp(Swi3.transform.localScale.z, spos, ref swi3ScaleVel.z,2));
-			cpos = 0.001516875f;
-			hpos = 4.370121e-05f;
-			fpos = -0.01770201f;
-			gpos = -0.001072124f;
+			Swi3.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi3.transform.localScale.x, -0.1169945f, ref swi3ScaleVel.x,2),Mathf.SmoothDamp(Swi3.transform.localScale.y, -0.1169945f, ref swi3ScaleVel.y,2),Mathf.SmoothDamp(Swi3.transform.localScale.z, -0.1169945f, ref swi3ScaleVel.z,2));
 			
 			// The gates move only when Switch2's collider carries the BoxTag tag.
 			if(Switch2.collider.tag == "BoxTag"){
-				Gate1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate1.transform.localPosition.x, cpos, ref gate1PositionVel.x,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.y, hpos, ref gate1PositionVel.y,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.z, gpos, ref gate1PositionVel.z,0.1f));
-				Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, epos, ref gate2PositionVel.x,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.y, apos, ref gate2PositionVel.y,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.z, gpos, ref gate2PositionVel.z,0.1f));
-				Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, cpos, ref gate3PositionVel.x,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.y, apos, ref gate3PositionVel.y,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.z, gpos, ref gate3PositionVel.z,0.1f));
-				Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, cpos, ref gate4PositionVel.x,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.y, fpos, ref gate4PositionVel.y,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.z, gpos, ref gate4PositionVel.z,0.1f));
+				Gate1.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate1.transform.localPosition.x, 0.001516875f, ref gate1PositionVel.x,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.y, 4.370121e-05f, ref gate1PositionVel.y,0.1f),Mathf.SmoothDamp(Gate1.transform.localPosition.z, -0.001072124f, ref gate1PositionVel.z,0.1f));
+				Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, 0.001516875f, ref gate2PositionVel.x,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.y, 4.652785e-05f, ref gate2PositionVel.y,0.1f),Mathf.SmoothDamp(Gate2.transform.localPosition.z, -0.001072124f, ref gate2PositionVel.z,0.1f));
+				Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, 0.001516875f, ref gate3PositionVel.x,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.y, 4.652785e-05f, ref gate3PositionVel.y,0.1f),Mathf.SmoothDamp(Gate3.transform.localPosition.z, -0.001072124f, ref gate3PositionVel.z,0.1f));
+				Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, 0.001516875f, ref gate4PositionVel.x,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.y, -0.01770201f, ref gate4PositionVel.y,0.1f),Mathf.SmoothDamp(Gate4.transform.localPosition.z, -0.001072124f, ref gate4PositionVel.z,0.1f));
 			}
 		}
 		
@@ -312,12 +289,10 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			cpos = 21.33541f;
 			npos = ActionTex.transform.position;
-			npos.y = cpos;
+			npos.y = 21.33541f;
 			ActionTex.transform.position = npos;
-			cpos = -0.117f;
-			Swi4.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi4.transform.localScale.x, cpos, ref swi4ScaleVel.x,2),Mathf.SmoothDamp(Swi4.transform.localScale.y, cpos, ref swi4ScaleVel.y,2),Mathf.SmoothDamp(Swi4.transform.localScale.z, cpos, ref swi4ScaleVel.z,2));
+			Swi4.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi4.transform.localScale.x, -0.117f, ref swi4ScaleVel.x,2),Mathf.SmoothDamp(Swi4.transform.localScale.y, -0.117f, ref swi4ScaleVel.y,2),Mathf.SmoothDamp(Swi4.transform.localScale.z, -0.117f, ref swi4ScaleVel.z,2));
 		}
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.Q)){
@@ -327,35 +302,19 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch5" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			cpos = 21.33541f;
 			npos = ActionTex.transform.position;
-			npos.y = cpos;
+			npos.y = 21.33541f;
 			ActionTex.transform.position = npos;
-			cpos = 0.8058975f;
-			cpos = 0.6251965f;
-			cpos = -5.752196f;
 			
-			apos = 0.0048121f;
+			Swi2.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi2.transform.localScale.x, -0.1170001f, ref swi2ScaleVel.x,2),Mathf.SmoothDamp(Swi2.transform.localScale.y, -0.1170001f, ref swi2ScaleVel.y,2),Mathf.SmoothDamp(Swi2.transform.localScale.z, -0.1170001f, ref swi2ScaleVel.z,2));
 			
-			spos = -0.1170001f;
-			Swi2.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi2.transform.localScale.x, spos, ref swi2ScaleVel.x,2),Mathf.SmoothDamp(Swi2.transform.localScale.y, spos, ref swi2ScaleVel.y,2),Mathf.SmoothDamp(Swi2.transform.localScale.z, spos, ref swi2ScaleVel.z,2));
-			fpos = 0.8058975f;
-			dpos = 0.000692087f;
-			epos = -0.01140995f;
+			Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, 0.8058975f, ref gate2PositionVel.x,20),Mathf.SmoothDamp(Gate2.transform.localPosition.y, 3.763407e-05f, ref gate2PositionVel.y,20),Mathf.SmoothDamp(Gate2.transform.localPosition.z, 0.0048121f, ref gate2PositionVel.z,0.1f));
+			Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, 0.8058975f, ref gate3PositionVel.x,20),Mathf.SmoothDamp(Gate3.transform.localPosition.y, 0.000692087f, ref gate3PositionVel.y,20),Mathf.SmoothDamp(Gate3.transform.localPosition.z, 0.0048121f, ref gate3PositionVel.z,0.1f));
+			Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, 0.8058975f, ref gate4PositionVel.x,20),Mathf.SmoothDamp(Gate4.transform.localPosition.y, -0.01140995f, ref gate4PositionVel.y,20),Mathf.SmoothDamp(Gate4.transform.localPosition.z, 0.0048121f, ref gate4PositionVel.z,0.1f));
 			
-			gpos = 0.6251965f;
-			
-			hpos = 3.763407e-05f;
-			Gate2.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate2.transform.localPosition.x, fpos, ref gate2PositionVel.x,20),Mathf.SmoothDamp(Gate2.transform.localPosition.y, hpos, ref gate2PositionVel.y,20),Mathf.SmoothDamp(Gate2.transform.localPosition.z, apos, ref gate2PositionVel.z,0.1f));
-			Gate3.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate3.transform.localPosition.x, fpos, ref gate3PositionVel.x,20),Mathf.SmoothDamp(Gate3.transform.localPosition.y, dpos, ref gate3PositionVel.y,20),Mathf.SmoothDamp(Gate3.transform.localPosition.z, apos, ref gate3PositionVel.z,0.1f));
-			Gate4.transform.localPosition = new Vector3(Mathf.SmoothDamp(Gate4.transform.localPosition.x, fpos, ref gate4PositionVel.x,20),Mathf.SmoothDamp(Gate4.transform.localPosition.y, epos, ref gate4PositionVel.y,20),Mathf.SmoothDamp(Gate4.transform.localPosition.z, apos, ref gate4PositionVel.z,0.1f));
-			
-			// npos is not written back after these x changes, and the black color is replaced by
-			// white in the same step, so only white shows.
-			npos.x = gpos;
+			// The black color is replaced by white in the same step, so only white shows.
 			Gate2.transform.renderer.material.color = Color.black;
 			
-			npos.x = hpos;
 			Gate2.transform.renderer.material.color = Color.white;
 		}
 		
@@ -366,12 +325,10 @@ public class Movement_3 : MonoBehaviour
 		
 		else if(col.name == "Switch6" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			cpos = 21.33541f;
 			npos = ActionTex.transform.position;
-			npos.y = cpos;
+			npos.y = 21.33541f;
 			ActionTex.transform.position = npos;
-			cpos = -0.1169944f;
-			Swi1.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi1.transform.localScale.x, cpos, ref swi1ScaleVel.x,2),Mathf.SmoothDamp(Swi1.transform.localScale.y, cpos, ref swi1ScaleVel.y,2),Mathf.SmoothDamp(Swi1.transform.localScale.z, cpos, ref swi1ScaleVel.z,2));
+			Swi1.transform.localScale = new Vector3(Mathf.SmoothDamp(Swi1.transform.localScale.x, -0.1169944f, ref swi1ScaleVel.x,2),Mathf.SmoothDamp(Swi1.transform.localScale.y, -0.1169944f, ref swi1ScaleVel.y,2),Mathf.SmoothDamp(Swi1.transform.localScale.z, -0.1169944f, ref swi1ScaleVel.z,2));
 			// With no ForceMode given the force is continuous and applies for this one step only,
 			// unless E stays held.
 			SceneObjects[4].rigidbody.AddForce(Vector3.forward * 100);

@@ -190,35 +190,16 @@ public class Movement_4 : MonoBehaviour
 	IEnumerator OnTriggerStay( Collider col)
 	{
 		Vector3 npos;
-		float xpos;
-		float gpos;
-		float cpos;
-		float bpos;
-		float zpos;
-		float dpos;
-		float epos;
-		float fpos;
-		float hpos;
-		float ypos;
-		float apos;
-		float lpos;
-		float vpos;
-		float spos;
-		float wpos;
 		
 		if(col.name == "Switch1" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			xpos = 21.49551f;
 			npos = ActionTex.transform.position;
-			npos.y = xpos;
+			npos.y = 21.49551f;
 			ActionTex.transform.position = npos;
-			xpos = -0.3467401f;
-			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, xpos, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, xpos, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, xpos, ref switch1ScaleVel.z,2));
-			gpos = -0.4333333f;
-			Rot1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, gpos, ref rot1AnglesVel.x,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, gpos, ref rot1AnglesVel.y,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, gpos, ref rot1AnglesVel.z,2));
-			gpos = -0.020878f;
+			Switch1.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch1.transform.localScale.x, -0.3467401f, ref switch1ScaleVel.x,2),Mathf.SmoothDamp(Switch1.transform.localScale.y, -0.3467401f, ref switch1ScaleVel.y,2),Mathf.SmoothDamp(Switch1.transform.localScale.z, -0.3467401f, ref switch1ScaleVel.z,2));
+			Rot1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot1.transform.eulerAngles.x, -0.4333333f, ref rot1AnglesVel.x,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.y, -0.4333333f, ref rot1AnglesVel.y,2),Mathf.SmoothDamp(Rot1.transform.eulerAngles.z, -0.4333333f, ref rot1AnglesVel.z,2));
 			// A smooth time of 200 makes Rot2's change almost unseen.
-			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot2.transform.eulerAngles.x, gpos, ref rot2AnglesVel.x,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.y, gpos, ref rot2AnglesVel.y,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.z, gpos, ref rot2AnglesVel.z,200));
+			Rot2.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Rot2.transform.eulerAngles.x, -0.020878f, ref rot2AnglesVel.x,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.y, -0.020878f, ref rot2AnglesVel.y,200),Mathf.SmoothDamp(Rot2.transform.eulerAngles.z, -0.020878f, ref rot2AnglesVel.z,200));
 			if(Switch1Clicked) yield break;
 			Switch1Clicked = true;
 			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
@@ -237,12 +218,10 @@ public class Movement_4 : MonoBehaviour
 		
 		else if(col.name == "Switch2" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			xpos = 21.49551f;
 			npos = ActionTex.transform.position;
-			npos.y = xpos;
+			npos.y = 21.49551f;
 			ActionTex.transform.position = npos;
-			xpos = -0.4535403f;
-			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, xpos, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, xpos, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, xpos, ref switch2ScaleVel.z,2));
+			Switch2.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch2.transform.localScale.x, -0.4535403f, ref switch2ScaleVel.x,2),Mathf.SmoothDamp(Switch2.transform.localScale.y, -0.4535403f, ref switch2ScaleVel.y,2),Mathf.SmoothDamp(Switch2.transform.localScale.z, -0.4535403f, ref switch2ScaleVel.z,2));
 			
 		}
 		
@@ -253,52 +232,29 @@ public class Movement_4 : MonoBehaviour
 		
 		else if(col.name == "Switch3" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			xpos = 21.45135f;
 			npos = ActionTex.transform.position;
-			npos.y = xpos;
+			npos.y = 21.45135f;
 			ActionTex.transform.position = npos;
-			xpos = 13.28475f;
-			zpos = -3.069841f;
-			gpos = -13.19603f;
-			cpos = -5.000004f;
-			bpos = -3.810001f;
-			dpos = 0.8250019f;
-			epos = 4.785921f;
-			apos = -6.291327f;
-			lpos = -3.569f;
 			
-			Switch3.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch3.transform.localScale.x, lpos, ref switch3ScaleVel.x,2),Mathf.SmoothDamp(Switch3.transform.localScale.y, lpos, ref switch3ScaleVel.y,2),Mathf.SmoothDamp(Switch3.transform.localScale.z, lpos, ref switch3ScaleVel.z,2));
-			fpos = 13.28475f;
-			hpos = -2.924839f;
-			ypos = -12.69603f;
-			vpos = -4.221135f;
-			spos = -0.8775704f;
-			wpos = 0.5181f;
+			Switch3.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch3.transform.localScale.x, -3.569f, ref switch3ScaleVel.x,2),Mathf.SmoothDamp(Switch3.transform.localScale.y, -3.569f, ref switch3ScaleVel.y,2),Mathf.SmoothDamp(Switch3.transform.localScale.z, -3.569f, ref switch3ScaleVel.z,2));
 			
-			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, fpos, ref gate2PositionVel.x,2),Mathf.SmoothDamp(Gate2.transform.position.y, hpos, ref gate2PositionVel.y,2),Mathf.SmoothDamp(Gate2.transform.position.z, ypos, ref gate2PositionVel.z,2));
-			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, zpos, ref gate1PositionVel.x,2),Mathf.SmoothDamp(Gate1.transform.position.y, gpos, ref gate1PositionVel.y,2),Mathf.SmoothDamp(Gate1.transform.position.z, vpos, ref gate1PositionVel.z,2));
-			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, spos, ref gate1AnglesVel.x,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, wpos, ref gate1AnglesVel.y,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, lpos, ref gate1AnglesVel.z,2));
+			Gate2.transform.position = new Vector3(Mathf.SmoothDamp(Gate2.transform.position.x, 13.28475f, ref gate2PositionVel.x,2),Mathf.SmoothDamp(Gate2.transform.position.y, -2.924839f, ref gate2PositionVel.y,2),Mathf.SmoothDamp(Gate2.transform.position.z, -12.69603f, ref gate2PositionVel.z,2));
+			Gate1.transform.position = new Vector3(Mathf.SmoothDamp(Gate1.transform.position.x, -3.069841f, ref gate1PositionVel.x,2),Mathf.SmoothDamp(Gate1.transform.position.y, -13.19603f, ref gate1PositionVel.y,2),Mathf.SmoothDamp(Gate1.transform.position.z, -4.221135f, ref gate1PositionVel.z,2));
+			Gate1.transform.eulerAngles = new Vector3(Mathf.SmoothDamp(Gate1.transform.eulerAngles.x, -0.8775704f, ref gate1AnglesVel.x,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.y, 0.5181f, ref gate1AnglesVel.y,2),Mathf.SmoothDamp(Gate1.transform.eulerAngles.z, -3.569f, ref gate1AnglesVel.z,2));
 			if(Switch3Clicked) yield break;
 			Switch3Clicked = true;
-			// npos.x is written but never applied, so these assignments have no effect on the
-			// scene.
-			npos.x = cpos;
 			b3.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
-			npos.x = bpos;
 			Rotator.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
 			yield return new WaitForSeconds(1.5f);
 			// The end fire starts 1.5 s after the first E step on Switch3.
 			EndFire.particleSystem.enableEmission = true;
 			
-			npos.x = dpos;
 			b1.rigidbody.AddForce(Vector3.up * 5,ForceMode.Impulse);
 			yield return new WaitForSeconds(1.5f);
 			b2.rigidbody.AddForce(Vector3.up * 10,ForceMode.Impulse);
 			
-			npos.x = epos;
 			b3.rigidbody.AddForce(Vector3.up * 15,ForceMode.Impulse);
 			
-			npos.x = apos;
 			Rot1.rigidbody.AddForce(Vector3.forward * 2,ForceMode.Impulse);
 			
 			
@@ -312,12 +268,10 @@ public class Movement_4 : MonoBehaviour
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			hpos = 21.49551f;
 			npos = ActionTex.transform.position;
-			npos.y = hpos;
+			npos.y = 21.49551f;
 			ActionTex.transform.position = npos;
-			hpos = -0.3467f;
-			Switch4.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch4.transform.localScale.x, hpos, ref switch4ScaleVel.x,2),Mathf.SmoothDamp(Switch4.transform.localScale.y, hpos, ref switch4ScaleVel.y,2),Mathf.SmoothDamp(Switch4.transform.localScale.z, hpos, ref switch4ScaleVel.z,2));
+			Switch4.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch4.transform.localScale.x, -0.3467f, ref switch4ScaleVel.x,2),Mathf.SmoothDamp(Switch4.transform.localScale.y, -0.3467f, ref switch4ScaleVel.y,2),Mathf.SmoothDamp(Switch4.transform.localScale.z, -0.3467f, ref switch4ScaleVel.z,2));
 		}
 		
 		else if(col.name == "Switch4" && Input.GetKey(KeyCode.Q)){
@@ -327,12 +281,10 @@ public class Movement_4 : MonoBehaviour
 		
 		else if(col.name == "Switch5" && Input.GetKey(KeyCode.E)){
 			Holding = true;
-			apos = 21.49551f;
 			npos = ActionTex.transform.position;
-			npos.y = apos;
+			npos.y = 21.49551f;
 			ActionTex.transform.position = npos;
-			apos = -0.3367f;
-			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, apos, ref switch5ScaleVel.x,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, apos, ref switch5ScaleVel.y,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, apos, ref switch5ScaleVel.z,2));
+			Switch5.transform.localScale = new Vector3(Mathf.SmoothDamp(Switch5.transform.localScale.x, -0.3367f, ref switch5ScaleVel.x,2),Mathf.SmoothDamp(Switch5.transform.localScale.y, -0.3367f, ref switch5ScaleVel.y,2),Mathf.SmoothDamp(Switch5.transform.localScale.z, -0.3367f, ref switch5ScaleVel.z,2));
 			if(Switch5Clicked) yield break;
 			Switch5Clicked = true;
 			
