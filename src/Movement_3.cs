@@ -106,7 +106,6 @@ public class Movement_3 : MonoBehaviour
 	IEnumerator OnTriggerEnter( Collider col)
 	{
 		Vector3 npos;
-		float xpos;
 		if(col.name == "Death1" && !Dead){
 			Dead = true;
 			Instantiate(DeadSound,MainCam.transform.position, MainCam.transform.rotation);
@@ -167,17 +166,15 @@ public class Movement_3 : MonoBehaviour
 		}
 		
 		else if(col.name == "ZoomoutTrigger"){
-			xpos = -27;
 			npos = MainCam.transform.position;
-			npos.x = xpos;
+			npos.x = -27;
 			MainCam.transform.position = npos;
 		}
 		
 		else if(col.name == "Switch1" || col.name == "Switch2" || col.name == "Switch3" || col.name == "Switch4" || col.name == "Switch5" || col.name == "Switch6"){
 			ActionTex.GetComponent<GUITexture>().enabled = true;
-			float ypos = 21.49551f;
 			npos = ActionTex.transform.position;
-			npos.y = ypos;
+			npos.y = 21.49551f;
 			ActionTex.transform.position = npos;
 		}
 		
@@ -356,9 +353,8 @@ public class Movement_3 : MonoBehaviour
 			Grounded = false;
 		
 		if(col.collider.name == "ZoomoutTrigger"){
-			float xpos = -27;
 			Vector3 newpos = MainCam.transform.position;
-			newpos.x = xpos;
+			newpos.x = -27;
 			MainCam.transform.position = newpos;
 		}
 		
@@ -366,9 +362,8 @@ public class Movement_3 : MonoBehaviour
 		if(col.collider.name == "Switch1" || col.collider.name == "Switch2" || col.collider.name == "Switch3" || col.collider.name == "Switch4" || col.collider.name == "Switch5" || col.collider.name == "Switch6"){
 			Holding = false;
 			ActionTex.GetComponent<GUITexture>().enabled = false;
-			float ypos = -0.5f;
 			Vector3 newpos = ActionTex.transform.position;
-			newpos.y = ypos;
+			newpos.y = -0.5f;
 			ActionTex.transform.position = newpos;
 		}
 	}
